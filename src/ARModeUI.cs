@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Visible only in Shot mode.
+/// </summary>
+public class ARModeUI : GameUI,INotify<BGMode>
+{
+    private void Awake()
+    {
+        Initialize();
+    }
+
+    private void Start()
+    {
+        
+    }
+
+    //***********************
+    public void OnChange(BGMode _mode)
+    {
+        switch (_mode)
+        {
+            case BGMode.Normal: SetActiveUI(false); break;
+            case BGMode.AR: SetActiveUI(false); break;
+            case BGMode.Shot: SetActiveUI(true); break;
+        }
+    }
+
+    //*********************************
+    public void OnPushShotButton()
+    {
+    }
+
+    private void OnFinishCaptureing()
+    {
+        UI.RenderingControl.SetCullingMask("UI", true);
+        ModeManager.ChangeMode(BGMode.AR);
+    }
+
+    //**************************
+    public void OnPushReturnButton()
+    {
+        // Goes back to AR if the room was in AR capture, otherwise to Normal; the camera is paused
+        // in both cases.
+        bool captureAr = MainRoom.ARCaptures();
+
+        if (captureAr)
+            ModeManager.ChangeMode(BGMode.AR);
+        else
+            ModeManager.ChangeMode(BGMode.Normal);
+        
+        WebCameraController.Pause();
+    }
+}

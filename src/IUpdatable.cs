@@ -1,0 +1,7 @@
+public interface IUpdatable
+{
+    /// <summary>
+    /// Called repeatedly to advance state.
+    /// </summary>
+    void Running();
+}

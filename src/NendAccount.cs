@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public struct NendAccount {
+    public AdApiKey android;
+    public AdApiKey iOS;
+}

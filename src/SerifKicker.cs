@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members and is not used in the code shown here.
+/// </summary>
+public class SerifKicker {
+
+}

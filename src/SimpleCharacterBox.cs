@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Declares no members.
+/// </summary>
+public class SimpleCharacterBox : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+///  顔の種類を変更する、子供
+/// </summary>
+public class SimpleChild : SimpleCreature {
+}
