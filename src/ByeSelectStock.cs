@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using UI;
+using static UI;
 
 /// <summary>
 /// One case slot in the swap screen; its slot number comes from the GameObject name, so

@@ -82,7 +82,7 @@ public class GachaMacshine : MonoBehaviour
         //アニメーション終了後のシーケンスのイベントに登録する
         SerifAreaUI.AddOnHideUI (CallUI);
         //ゲームモードがメインなら画像キャプチャ処理をイベントに登録
-        if (GameManager.GameMode == GameMode.Main)
+        if (GameManager.GameMode == GameMode.Normal)
         {
             // The capture is only set in Main mode, and CallUI clears it again through
             // AllRemoveOnFinishTextEffect.
@@ -138,7 +138,7 @@ public class GachaMacshine : MonoBehaviour
     public void CallUI ()
     {
         //メインゲームならゲーム用のUIを出す
-        if (GameManager.GameMode == GameMode.Main)
+        if (GameManager.GameMode == GameMode.Normal)
         {
             GachaUI.Current.SetActiveGachaBottomButtons (true);
         }
@@ -155,7 +155,7 @@ public class GachaMacshine : MonoBehaviour
 
 
         //共有
-        if (GameManager.GameMode == GameMode.Main)
+        if (GameManager.GameMode == GameMode.Normal)
         {
             // Sharing is offered only in Main mode and only after the gacha UI has been shown.
             AskShare ();

@@ -1,5 +1,5 @@
 using System.IO;
-using UI;
+using static UI;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -59,7 +59,7 @@ public class OtherItemIcon : ItemIcon, IUpScreenable, ISelectable
 						UseGrowthItem();
 					}
 
-				else if (magicItemId == MagicItemId.成長停止のシロップ)
+				else if (magicItemId == MagicItemId.成長停止の瓶)
 					{
 						UseStopItem();
 					}
@@ -91,12 +91,12 @@ public class OtherItemIcon : ItemIcon, IUpScreenable, ISelectable
 			}
 
 		/// <summary>
-		/// Applies only to the stop syrup: it is usable only when owned and growth is not already
+		/// Applies only to the growth-stop bottle: it is usable only when owned and growth is not already
 		/// stopped.
 		/// </summary>
 		void OnChangePossessionState(bool _value)
 			{
-				if (magicItemId != MagicItemId.成長停止のシロップ) return;
+				if (magicItemId != MagicItemId.成長停止の瓶) return;
 
 				bool isStoped = SaveData.LoadStopGrowthState(NowMainRoomNo);
 

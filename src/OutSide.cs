@@ -81,7 +81,7 @@ public class OutSide : StageBase, INotify<MiniGameMode>
     {
         // Each check below is a reason to skip this tick: no ad loaded, fever running, car already
         // out, or too many cats.
-        if (AdManager.Current.AdfuriState != AdfurikunMovieRewardUtility.ADF_MovieStatus.PREPARE_SUCCESS)
+        if (AdManager.Current.AdfuriState != AdfurikunMovieRewardUtility.ADF_MovieStatus.PrepareSuccess)
             return;
 
         if (miniGameMode.Value == MiniGameMode.Fever)

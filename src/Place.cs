@@ -8,4 +8,5 @@ public enum Place
     OutSide,
     PetShop,
     Gacha,
+    OpenningScene,
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using UI;
+using static UI;
 public class PlayGachaComfirmationWindow : ConfirmationWindow 
 {	
 	const string BASE_TEXT = "○○円でガチャを回します。 \nよろしいですか？";

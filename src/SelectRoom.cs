@@ -1,4 +1,4 @@
-using UI;
+using static UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -63,7 +63,7 @@ public class Social : MonoBehaviour
         string _score = PlayerPrefs.GetInt("HighScore", 0).ToString();
 
         // Any language other than Japanese gets the English text.
-        if (Singleton<CentralManager>.Instance.languageType == Language.Japanese)
+        if (Singleton<CentralManager>.Instance.languageType == ElsaRel.LanguageType.Japanese)
         {
             str = PublicMethod.StringBuild
             (
