@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 大人のセリフ
+/// </summary>
+[Serializable]
+public class AdultSerifData : CreatureSerifBase
+{
+}

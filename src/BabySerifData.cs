@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 赤ちゃんのセリフ
+/// </summary>
+[Serializable]
+public class BabySerifData : CreatureSerifBase
+{
+}

@@ -1,0 +1,37 @@
+/// <summary>
+/// キャラクターID。CharacterExtention.EnumToString の名前リストと同じ順番
+/// </summary>
+public enum CharacterID
+{
+    manami,
+    megu,
+    haruka,
+    rina,
+    moe,
+    miho,
+    maria,
+    schlop,
+    yuria,
+    rena,
+    ayano,
+    ai,
+    kotone,
+    rin,
+    saho,
+    shiho,
+    nanako,
+    saki,
+    shiori,
+    hinano,
+    mei,
+    serika,
+    mie,
+    karen,
+    anna,
+    natsuki,
+    chiyori,
+    chashii,
+    kii,
+    mii,
+    none,
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 子供のセリフ
+/// </summary>
+[Serializable]
+public class ChildSerifData : CreatureSerifBase
+{
+}

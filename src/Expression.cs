@@ -1,0 +1,9 @@
+/// <summary>
+/// 表情
+/// </summary>
+public enum Expression
+{
+    nomal,
+    smile,
+    cry,
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// 食べ物のID。CharacterExtention.EnumToStrin の名前リストと同じ順番
+/// </summary>
+public enum FoodID
+{
+    キャットフード,
+    缶詰,
+    焼き魚,
+    鯛のカルパッチョ,
+    うなぎの蒲焼,
+    お寿司,
+}

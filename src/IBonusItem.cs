@@ -1,0 +1,6 @@
+/// <summary>
+/// ログインボーナスのアイテム
+/// </summary>
+public interface IBonusItem
+{
+}

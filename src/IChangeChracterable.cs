@@ -1,0 +1,7 @@
+/// <summary>
+/// 部屋のキャラクターを入れ替えられる
+/// </summary>
+public interface IChangeChracterable
+{
+    void ExChangeCharacter(CharacterID _id);
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// ガチャで出てくるキャラクター
+/// </summary>
+public interface IDrawCharacter
+{
+}

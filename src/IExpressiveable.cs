@@ -1,0 +1,9 @@
+/// <summary>
+/// 表情を変えられる
+/// </summary>
+public interface IExpressiveable
+{
+    void Normally();
+    void Smile();
+    void Cry();
+}
