@@ -84,7 +84,7 @@ public class GachaMacshine : MonoBehaviour
         //ゲームモードがメインなら画像キャプチャ処理をイベントに登録
         if (GameManager.GameMode == GameMode.Normal)
         {
-            // The capture is only set in Main mode, and CallUI clears it again through
+            // The capture is only set in Normal mode, and CallUI clears it again through
             // AllRemoveOnFinishTextEffect.
             SerifAreaUI.Current.SetOnFinishTextEffect (CentralManager.GameCapture.Capture);
         }
@@ -157,7 +157,7 @@ public class GachaMacshine : MonoBehaviour
         //共有
         if (GameManager.GameMode == GameMode.Normal)
         {
-            // Sharing is offered only in Main mode and only after the gacha UI has been shown.
+            // Sharing is offered only in Normal mode and only after the gacha UI has been shown.
             AskShare ();
         }
     }
