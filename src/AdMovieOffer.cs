@@ -7,9 +7,6 @@ public static class AdMovieOffer
 
     public static void Show()
     {
-        // フィーバー中は出さない
-        if (FeverTimeUI.IsFever) return;
-
         InfomationWindow.ShowWindow(WindowMode.choose);
         InfomationWindow.SetText(TEXT);
         InfomationWindow.AddOnPushYesButtonAction(PlayMovie);
