@@ -94,6 +94,18 @@ namespace UnityEngine
 			return dst;
 		}
 
+		// Unity's serializer never leaves a serialized field of a class type null on a new component:
+		// strings become "", arrays and lists empty, [Serializable] classes (UnityEvents among them) new instances.
+		internal static void FillNulls(object o)
+		{
+			foreach (FieldInfo f in Fields(o.GetType(), false))
+			{
+				Type t = f.FieldType;
+				if (f.GetValue(o) != null || t.IsValueType || typeof(Object).IsAssignableFrom(t)) continue;
+				f.SetValue(o, t == typeof(string) ? "" : t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : New(t));
+			}
+		}
+
 		internal static object New(Type t)
 		{
 			if (t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)

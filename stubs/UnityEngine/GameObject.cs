@@ -60,6 +60,7 @@ namespace UnityEngine
 		internal Component AddRaw(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
+			Clone.FillNulls(c);
 			c.go = this;
 			components.Add(c);
 			return c;
