@@ -12,7 +12,7 @@ public class ARModeUI : GameUI,INotify<BGMode>
 
     private void Start()
     {
-        
+        ModeManager.AddOnChangeAction(this);
     }
 
     //***********************
@@ -29,6 +29,10 @@ public class ARModeUI : GameUI,INotify<BGMode>
     //*********************************
     public void OnPushShotButton()
     {
+        // UIを消してAR画像を撮り、撮り終えたらARモードに戻る
+        UI.RenderingControl.SetCullingMask("UI", false);
+        GetComponent<ScreenShot>().AddOnFinish(OnFinishCaptureing);
+        GetComponent<ScreenShot>().Capture(MainRoom.AR_ROOM_NAME);
     }
 
     private void OnFinishCaptureing()

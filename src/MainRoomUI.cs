@@ -26,6 +26,7 @@ public class MainRoomUI : GameUI, INotify<BGMode>, INotify<UIRenderingState>
 	{
 		// Listens for UI rendering state changes.
 		UI.AddOnChangeRenderingState(this);
+		ModeManager.AddOnChangeAction(this);
 	}
 
 	public void OnPushGoToPetShopButton()
