@@ -24,33 +24,7 @@ public static class B
 	/// <summary>A component as the editor adds it: its serialized fields of class types are never null.</summary>
 	public static T Add<T>(GameObject go) where T : Component
 	{
-		T c = go.AddComponent<T>();
-		if (c is MonoBehaviour && c.GetType().Assembly != typeof(Component).Assembly) Fill(c, 0);
-		return c;
-	}
-
-	/// <summary>Unity's serializer fills null serialized fields (strings, lists, arrays, UnityEvents, [Serializable] classes).</summary>
-	static void Fill(object obj, int depth)
-	{
-		for (Type t = obj.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-			{
-				if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-				if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
-				if (f.FieldType.IsValueType || f.GetValue(obj) != null) continue;
-				Type ft = f.FieldType;
-				object v = null;
-				if (ft == typeof(string)) v = "";
-				else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
-				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>)) v = Activator.CreateInstance(ft);
-				else if (!typeof(UnityEngine.Object).IsAssignableFrom(ft) && !ft.IsAbstract && !ft.IsInterface && !typeof(Delegate).IsAssignableFrom(ft)
-					&& (typeof(UnityEventBase).IsAssignableFrom(ft) || ft.IsDefined(typeof(SerializableAttribute), false)) && depth < 5)
-				{
-					v = Activator.CreateInstance(ft, true);
-					Fill(v, depth + 1);
-				}
-				if (v != null) f.SetValue(obj, v);
-			}
+		return go.AddComponent<T>();
 	}
 
 	/// <summary>A child object with that component.</summary>

@@ -68,8 +68,6 @@ public static partial class UIScene
 	{
 		image.color = new Color(color.r, color.g, color.b, start);
 		TweenImageAlpha tween = B.Add<TweenImageAlpha>(image.gameObject);
-		foreach (string e in new[] { "OnStartForward", "OnStartReverse", "OnFinishForward", "OnFinishReverse" })
-			if (B.Get(tween, e) == null) B.Set(tween, e, new UnityEvent());
 		B.Set(tween, "duration", duration);
 		B.Set(tween, "startAlpha", start);
 		B.Set(tween, "endAlpha", end);

@@ -96,13 +96,15 @@ namespace UnityEngine
 
 		// Unity's serializer never leaves a serialized field of a class type null on a new component:
 		// strings become "", arrays and lists empty, [Serializable] classes (UnityEvents among them) new instances.
-		internal static void FillNulls(object o)
+		internal static void FillNulls(object o, int depth = 0)
 		{
 			foreach (FieldInfo f in Fields(o.GetType(), false))
 			{
 				Type t = f.FieldType;
 				if (f.GetValue(o) != null || t.IsValueType || typeof(Object).IsAssignableFrom(t)) continue;
-				f.SetValue(o, t == typeof(string) ? "" : t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : New(t));
+				object v = t == typeof(string) ? "" : t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : New(t);
+				if (!IsList(t) && !t.IsArray && depth < 5) FillNulls(v, depth + 1);
+				f.SetValue(o, v);
 			}
 		}
 
