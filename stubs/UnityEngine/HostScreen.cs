@@ -1,7 +1,7 @@
 // Host-only, not Unity's: EngineHost.DumpScreen prints what the UI shows, as text (the other part of EngineHost is
 // engine-core's). Each active Canvas that has no Canvas above it is listed with every active object under it,
 // two spaces of indent per depth, one line each: name, then ` "text"` for a Text, ` [sprite:<name>]` for an Image
-// with a sprite, ` fill=0.42` for an Image not full (a disabled Text or Image shows nothing), ` (off)` for a Selectable that is not interactable or is disabled.
+// with a sprite (not for a fully transparent one, which shows nothing), ` fill=0.42` for an Image not full (a disabled Text or Image shows nothing), ` (off)` for a Selectable that is not interactable or is disabled, ` (playing)` for a playing ParticleSystem.
 using System.Globalization;
 using System.Text;
 using UnityEngine.UI;
@@ -35,8 +35,10 @@ namespace UnityEngine
 			Text text = go.GetComponent<Text>();
 			if (text != null && text.enabled) sb.Append(" \"").Append(text.text.Replace("\r", "").Replace("\n", "\\n")).Append('"');
 			Image image = go.GetComponent<Image>();
-			if (image != null && image.enabled && image.sprite != null) sb.Append(" [sprite:").Append(image.sprite.name).Append(']');
+			if (image != null && image.enabled && image.sprite != null && image.color.a > 0f) sb.Append(" [sprite:").Append(image.sprite.name).Append(']');
 			if (image != null && image.enabled && image.fillAmount != 1f) sb.Append(" fill=").Append(image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
+			ParticleSystem particles = go.GetComponent<ParticleSystem>();
+			if (particles != null && particles.isPlaying) sb.Append(" (playing)");
 			Selectable selectable = go.GetComponent<Selectable>();
 			if (selectable != null && (!selectable.interactable || !selectable.enabled)) sb.Append(" (off)");
 			sb.Append('\n');
