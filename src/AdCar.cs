@@ -31,6 +31,8 @@ public class AdCar : MonoBehaviour
 
     public void Stop()
     {
+        // 走っていない（まだ一度も走らず Awake 前のこともある）なら何もしない
+        if (!IsPlaying()) return;
         tweenPosition.enabled = false;
         gameObject.SetActive(false);
     }
