@@ -69,12 +69,7 @@ public static class ManagerScene
 		B.Reset(ad);
 		B.Set(ad, "intersticial", new NendAccount { android = Key("interstitial"), iOS = Key("interstitial-ios") });
 
-		BRIDALIAAd house = B.New<BRIDALIAAd>("BRIDALIAAd", null);
-		Image pop = B.Img("BridaliaPop", house.transform, false);
-		B.New<RawImage>("BridaliaPopImage", pop.transform);
-		B.Add<Button>(B.Img("CloseButton", pop.transform).gameObject);   // Awake binds it to HidePop
-		B.Reset(house);
-		B.Set(house, "aid", "1");
+		// The house ad (BRIDALIAAd) is UI: it is in the UI scene, on the Canvas (UIScene.HouseAd).
 
 		NativeAdObject native = B.New<NativeAdObject>("NativeAdObject", null);
 		B.Set(native, "account", new NendAccount { android = Key("native"), iOS = Key("native-ios") });

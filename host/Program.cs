@@ -1,5 +1,7 @@
 // The start: plays Unity's part. Registers the four scenes (build indices in SceneList.ID order), loads Splash
-// as Unity loads build index 0, then reads commands (wait, tap, type, pick, screen, pause, resume, quit).
+// as Unity loads build index 0, then reads commands (wait, tap, type, pick, screen, look, pause, resume, quit).
+// `look NAME` prints what `screen` leaves out of one object: where it sits, its scale, and what a RawImage,
+// TextMesh or SpriteRenderer on it shows.
 using System;
 using System.IO;
 using UnityEngine;
@@ -56,6 +58,7 @@ public static class Program
 			case "type": Type(arg, w.Length > 2 ? w[2] : ""); break;
 			case "pick": Pick(arg, w.Length > 2 ? int.Parse(w[2]) : 0); break;
 			case "screen": Console.Write(EngineHost.DumpScreen()); break;
+			case "look": Look(arg); break;
 			case "pause": EngineHost.Pause(true); break;
 			case "resume": EngineHost.Pause(false); break;
 			default: Console.WriteLine("unknown command: " + w[0]); break;
@@ -100,6 +103,26 @@ public static class Program
 		ListBox box = go.GetComponent<ListBox>() ?? go.GetComponentInChildren<ListBox>(true);
 		if (box == null) Console.WriteLine("pick: " + name + " has no ListBox");
 		else box.valueInt = value;
+	}
+
+	static void Look(string name)
+	{
+		GameObject go = Find("look", name);
+		if (go == null) return;
+		string s = name + " at " + V(go.transform.localPosition) + " scale " + V(go.transform.localScale);
+		RawImage raw = go.GetComponent<RawImage>();
+		if (raw != null && raw.texture != null) s += " texture " + raw.texture.width + "x" + raw.texture.height;
+		TextMesh mesh = go.GetComponent<TextMesh>();
+		if (mesh != null) s += " \"" + mesh.text + "\"";
+		SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
+		if (sprite != null && sprite.sprite != null) s += " sprite " + sprite.sprite.rect.width + "x" + sprite.sprite.rect.height;
+		Console.WriteLine(s);
+	}
+
+	static string V(Vector3 v)
+	{
+		var c = System.Globalization.CultureInfo.InvariantCulture;
+		return "(" + v.x.ToString("0.##", c) + ", " + v.y.ToString("0.##", c) + ")";
 	}
 
 	/// <summary>Unity logs an exception thrown by game code and keeps running; so does the host.</summary>

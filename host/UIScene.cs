@@ -36,6 +36,7 @@ public static partial class UIScene
 		UpScreen(c);
 		Title(c);
 		Infomation(c);
+		HouseAd(c);
 		DebugPanel(c);
 		Revolution(c);
 		Fade(c);
@@ -52,6 +53,21 @@ public static partial class UIScene
 		Text text = B.Label("FadeText", image.transform, "Now Loading...");
 		text.enabled = false;
 		B.Add<TypefaceAnimator>(text.gameObject).enabled = false;
+	}
+
+	// 自社広告: 説明書の ViewPop ボタンでポップを出す. ポップの画像 (サーバーの画像) を押すとストアへ, HidePop で閉じる.
+	static void HouseAd(Transform c)
+	{
+		BRIDALIAAd house = B.New<BRIDALIAAd>("BRIDALIAAd", c);
+		Image pop = B.Img("BridaliaPop", house.transform, false);
+		RawImage image = B.New<RawImage>("GoToStore", pop.transform);
+		B.Listen(B.Add<Button>(image.gameObject).onClick, house, "GoToStore");
+		Button close = B.Add<Button>(B.Img("HidePop", pop.transform).gameObject);   // Awake binds it to HidePop
+		B.Reset(house);
+		B.Set(house, "closeButton", close);
+		B.Set(house, "aid", "1");
+		foreach (Transform screen in c)
+			if (screen.name == "TutorialUI") B.Wire("ViewPop", screen.GetChild(0), house, "ViewPop");
 	}
 
 	// 進化の演出: 全画面の白

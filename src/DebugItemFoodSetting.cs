@@ -33,6 +33,7 @@ public class DebugItemFoodSetting : DebugDataSetting
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.缶詰,0);
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.焼き魚,0);
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.鯛のカルパッチョ,0);
+		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.うなぎの蒲焼,0);
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.お寿司,0);
 	}
 	public	void	OnPushAllMaxButtn()
@@ -41,6 +42,7 @@ public class DebugItemFoodSetting : DebugDataSetting
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.缶詰,99);
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.焼き魚,99);
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.鯛のカルパッチョ,99);
+		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.うなぎの蒲焼,99);
 		ItemInfoManager.SetFoodPossessionCount(NowRoomNo,FoodID.お寿司,99);
 	}
 

@@ -47,7 +47,7 @@ public class MailForm : MonoBehaviour
         bodyText = PublicMethod.StringBuild(new_line_string,
                                     new_line_string,
                                     new_line_string,
-                                    caution_statement, new_line_string);
+                                    caution_statement, new_line_string, deviceInfo.deviceName, " ", deviceInfo.OS_Names, new_line_string);
         // Escaping is needed because mailto query values cannot hold raw newlines or Japanese
         // text; each field is escaped only once, after it is fully built.
         bodyText = Uri.EscapeDataString(bodyText);

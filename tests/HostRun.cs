@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
@@ -11,8 +12,9 @@ public sealed class HostRun : IDisposable
 
     public HostRun() { Directory.CreateDirectory(Data); }
 
-    /// <summary>Plays the script (one command a line) and returns everything the host printed.</summary>
-    public string Play(string script, int seed = 1)
+    /// <summary>Plays the script (one command a line) and returns everything the host printed.
+    /// env: extra environment variables for the host (they override LANG too).</summary>
+    public string Play(string script, int seed = 1, IDictionary<string, string> env = null)
     {
         string file = Path.Combine(Data, "script.txt");
         File.WriteAllText(file, script);
@@ -20,6 +22,7 @@ public sealed class HostRun : IDisposable
         var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
         foreach (string a in new[] { host, "--data", Data, "--seed", seed.ToString(), "--script", file }) info.ArgumentList.Add(a);
         info.Environment["LANG"] = "ja_JP.UTF-8";
+        if (env != null) foreach (var e in env) info.Environment[e.Key] = e.Value;
         using (var p = Process.Start(info))
         {
             var err = p.StandardError.ReadToEndAsync();
