@@ -82,9 +82,12 @@ public static partial class UIScene
 		// The draw's flash and light ball: outside Base, so Current is set at load (notes/OWNTYPES.md).
 		var effect = B.New<GetCharacterEffect>("GetCharacterEffect", ui.transform);
 		var flush = B.New<Image>("Flush", effect.transform);
+		flush.sprite = B.Sprite("white");   // so `screen` shows the flash while it plays
 		B.Set(effect, "flush", AlphaTween(flush, Color.white, 0.3f, 0f, 1f));
 		flush.enabled = false;
-		B.Set(effect, "lightBall", B.New<ParticleSystem>("LightBall", effect.transform));
+		var lightBall = B.New<ParticleSystem>("LightBall", effect.transform);
+		lightBall.playOnAwake = false;   // not playing until a draw (OWNTYPES.md)
+		B.Set(effect, "lightBall", lightBall);
 	}
 
 	// ペットショップ
@@ -142,7 +145,10 @@ public static partial class UIScene
 			icon.color = Color.clear;
 			var iconAnime = B.Add<Animation>(icon.gameObject);
 			B.Clip(iconAnime, "GetIconAnimation", 0.5f, (0.5f, "OnFinishExcute"));
-			B.Set(B.Add<AnimationEventTrigger>(icon.gameObject), "onFinish", new UnityEvent());
+			// (issue #14 tests) The clip inks the stamp white; the stand-in clip has no curves, so its end does it.
+			var inked = new UnityEvent();
+			inked.AddPersistentListener(() => icon.color = Color.white);
+			B.Set(B.Add<AnimationEventTrigger>(icon.gameObject), "onFinish", inked);
 			B.Set(item, "getIconAnime", iconAnime);
 		}
 		// Bound at run time by the stamp that finished (BonusItem.OnFinishGetIconAnime).
