@@ -26,9 +26,9 @@ public static class Prefabs
 				var sprites = new CharacterSprites
 				{
 					characterPrefab = Character(id),
-					CharacterForRoomSelectPrefab = RoomSelect(id),
+					CharacterForRoomSelectPrefab = Simples<CharacterForRoomSelect>(id, "characterId"),
 					bornCharacterPrefab = Draw(id),
-					characterForInfoPrefab = Info(id),
+					characterForInfoPrefab = Simples<CharacterForInfo>(id, "characterID"),
 					icon = B.Sprite(id + "_icon"),
 					catIcon = B.Sprite(id + "_cat_icon"),
 				};
@@ -82,21 +82,11 @@ public static class Prefabs
 		B.Reset(B.Add<T>(image.gameObject));
 	}
 
-	static CharacterForRoomSelect RoomSelect(CharacterID id)
+	/// <summary>A simple cat (room select, character info): the three stages' bodies, then the editor's Reset.</summary>
+	static T Simples<T>(CharacterID id, string idField) where T : MonoBehaviour
 	{
-		CharacterForRoomSelect c = B.New<CharacterForRoomSelect>("CharacterForRoomSelect", null);
-		B.Set(c, "characterId", id);
-		Simple<SimpleBaby>("SimpleBaby", c.transform, id, true);
-		Simple<SimpleChild>("SimpleChild", c.transform, id, false);
-		Simple<SimpleAdult>("SimpleAdult", c.transform, id, false);
-		B.Reset(c);
-		return c;
-	}
-
-	static CharacterForInfo Info(CharacterID id)
-	{
-		CharacterForInfo c = B.New<CharacterForInfo>("CharacterForInfo", null);
-		B.Set(c, "characterID", id);
+		T c = B.New<T>(typeof(T).Name, null);
+		B.Set(c, idField, id);
 		Simple<SimpleBaby>("SimpleBaby", c.transform, id, true);
 		Simple<SimpleChild>("SimpleChild", c.transform, id, false);
 		Simple<SimpleAdult>("SimpleAdult", c.transform, id, false);

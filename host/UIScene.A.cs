@@ -106,11 +106,13 @@ public static partial class UIScene
 		uTools.uTweenPosition slide = B.Add<uTools.uTweenPosition>(menu.gameObject);
 		slide.to = new Vector3(0f, -300f, 0f);
 		slide.duration = 0.3f;
-		slide.enabled = false;
 		foreach (string handler in new[] { "OnPushEatButton", "OnPushPlayButton", "OnPushItemButton", "OnPushRoomShopButton",
 			"OnPushCommunicattionButton", "OnPushLibraryButton", "OuPushHelpButton", "OnGoToSelectRoomView" })
 			B.Wire(handler, menu, bottom, handler);
-		B.Set(bottom, "sliderButton", B.Wire("SlideSwitch", bottom.transform, bottom, "SlideSwitch").image);
+		// 初めはスライドしきっている (isSlided = true): ツイーンは開始時に再生され、スイッチは裏返し
+		Button slider = B.Wire("SlideSwitch", bottom.transform, bottom, "SlideSwitch");
+		slider.transform.localScale = new Vector3(-1, 1, 1);
+		B.Set(bottom, "sliderButton", slider.image);
 
 		LeftSideButtons left = B.New<LeftSideButtons>("LeftSideButtons", bas);
 		Own<GoodByeButton>(left.transform);
@@ -163,7 +165,8 @@ public static partial class UIScene
 		{
 			OtherItemIcon icon = Icon<OtherItemIcon>("OtherItemIcon_" + (int)id, others, id.EnumToString());
 			B.Set(icon, "magicItemId", id);
-			B.Set(icon, "possessionText", B.Label("Count", icon.transform, "0"));
+			// 個数を書くのは成長促進の瓶だけ (停止の瓶は持っているかどうか)
+			B.Set(icon, "possessionText", B.Label("Count", icon.transform, id == MagicItemId.成長促進の瓶 ? "0" : ""));
 		}
 		B.Set(other, "okButton", OkButton(others, other));
 		B.Wire("OnPushCanvelButton", others, other, "OnPushCanvelButton");

@@ -59,7 +59,7 @@ public static partial class UIScene
 	static void HouseAd(Transform c)
 	{
 		BRIDALIAAd house = B.New<BRIDALIAAd>("BRIDALIAAd", c);
-		Image pop = B.Img("BridaliaPop", house.transform, false);
+		Image pop = B.Img("HouseAdPop", house.transform, false);
 		RawImage image = B.New<RawImage>("GoToStore", pop.transform);
 		B.Listen(B.Add<Button>(image.gameObject).onClick, house, "GoToStore");
 		Button close = B.Add<Button>(B.Img("HidePop", pop.transform).gameObject);   // Awake binds it to HidePop

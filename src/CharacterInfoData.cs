@@ -74,12 +74,14 @@ public class CharacterInfoData : IUpdatable
       temp_1        -= GameData.PerDicreasingHungryValue;
       temp_1        =  Mathf.Clamp(temp_1, 0, 1);
       hungryValue.Value       =  temp_1;
+      SaveData.SaveHungryValue(RoomNo, temp_1);
     }
     else
     {
       temp_2    -= GameData.PerDicreasingLoveryValue;
       temp_2    =  Mathf.Clamp(temp_2, 0, 1);
       loveryValue.Value   =  temp_2;
+      SaveData.SaveLoveryValue(RoomNo, temp_2);
     }
 
     LoveryValueChecker();

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Builds a mailto link with the product name and version in the subject and a fixed note in the
+/// Builds a mailto link with the product name and version in the subject and a note and the device in the
 /// body.
 /// </summary>
 public class MailForm : MonoBehaviour

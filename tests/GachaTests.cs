@@ -95,7 +95,7 @@ wait 5
             Assert.Contains("めぐを部屋に送りました。\\n部屋に移動しますか？", s[1]);
             Assert.Contains("NamePlate \"めぐ\"", s[2]);
             Assert.Contains("Baby [sprite:megu_baby]", s[2]);
-            foreach (string line in new[] { "StayCharacterInRoom_1\tint\t1", "HungryValue_1\tfloat\t0.5", "LoveryValue_1\tfloat\t0.5",
+            foreach (string line in new[] { "StayCharacterInRoom_1\tint\t1", "HungryValue_1\tfloat\t0.49", "LoveryValue_1\tfloat\t0.5",
                 "GrowthLevel_1\tint\t0", "GetCharacter_1_0\tint\t1", "NowOnRoomNo\tint\t1" })
                 Assert.Contains(line, run.Prefs);
             Assert.DoesNotContain("GachaCharacter", run.Prefs);
@@ -122,7 +122,7 @@ screen
             Assert.Contains("部屋が満室です。", s[1]);
             Assert.Contains("まなみとお別れして、\\nめぐを部屋に送りました。", s[2]);
             Assert.Contains("Baby [sprite:megu_baby]", s[3]);
-            foreach (string line in new[] { "StayCharacterInRoom_0\tint\t1", "HungryValue_0\tfloat\t0.5", "GetCharacter_1_0\tint\t1" })
+            foreach (string line in new[] { "StayCharacterInRoom_0\tint\t1", "HungryValue_0\tfloat\t0.49", "GetCharacter_1_0\tint\t1" })
                 Assert.Contains(line, run.Prefs);
             Assert.DoesNotContain("GachaCharacter", run.Prefs);
         }

@@ -101,11 +101,11 @@ resume
                 string draw = Between(o, "> tap OnTouchedHandle", "> tap OnPushTextFrame");
                 Assert.True(draw.IndexOf("ad: banner hide") >= 0 && draw.IndexOf("ad: banner hide") < draw.IndexOf("ad: banner show"), draw);
                 Assert.Contains("ad: interstitial interstitial-spot", Between(o, "> tap CallNendInterstisial", "> tap OuPushHelpButton"));
-                Assert.Contains("BridaliaPop [sprite:BridaliaPop]", Between(o, "> tap ViewPop", "> look"));
+                Assert.Contains("HouseAdPop [sprite:HouseAdPop]", Between(o, "> tap ViewPop", "> look"));
                 Assert.Contains("texture 320x480", Between(o, "> look GoToStore", "> tap"));
                 string store = Between(o, "> tap GoToStore", "> look PrText");
                 Assert.Contains("open url: https://store.example/house-ad", store);
-                Assert.DoesNotContain("BridaliaPop", store);
+                Assert.DoesNotContain("HouseAdPop", store);
                 string native = Between(o, "> look PrText", "> pause");
                 foreach (string shown in new[] { "\"広告\"", "\"stand-in ad\"", "sprite 1x1" }) Assert.Contains(shown, native);
                 Assert.Contains("GoodADBrigeON.showGoodAd(", Between(o, "> resume", null));
@@ -122,7 +122,7 @@ resume
             string o = run.Play(Scripts.FirstRun + "tap OuPushHelpButton\ntap ViewPop\nscreen\n",
                 env: new Dictionary<string, string> { ["HTTP_PROXY"] = "http://127.0.0.1:" + FreePort() });
             Assert.Contains("ViewPop [sprite", o);
-            Assert.DoesNotContain("BridaliaPop", o);
+            Assert.DoesNotContain("HouseAdPop", o);
         }
     }
 
@@ -156,7 +156,7 @@ tap DebugMoney/OnPushToZeroButton
             Assert.Contains("Name \"缶詰\"\n            Count \"0\"", shown);
             Assert.Contains("MoneyText \"9,999,999\"", shown);
             string prefs = run.Prefs;
-            foreach (string line in new[] { "HungryValue_0\tfloat\t1\n", "LoveryValue_0\tfloat\t0\n", "PossessionFood_0_4\tint\t0\n",
+            foreach (string line in new[] { "HungryValue_0\tfloat\t0.99", "LoveryValue_0\tfloat\t0\n", "PossessionFood_0_4\tint\t0\n",
                 "PossessionFood_0_3\tint\t99\n", "BuyToy_0_5\tint\t1\n", "BuyToy_0_2\tint\t0\n", "MoneyData\tstring\t0\n" })
                 Assert.Contains(line, prefs);
         }

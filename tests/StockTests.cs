@@ -90,7 +90,7 @@ screen
             Assert.Contains("この子を連れて帰りますか？", s[1]);
             Assert.DoesNotContain("Icon [sprite:megu_icon]", s[2]);
             Assert.DoesNotContain("めぐ", s[2]);
-            foreach (string line in new[] { "StayCharacterInRoom_1\tint\t1", "HungryValue_1\tfloat\t0.5", "LoveryValue_1\tfloat\t0.5",
+            foreach (string line in new[] { "StayCharacterInRoom_1\tint\t1", "HungryValue_1\tfloat\t0.49", "LoveryValue_1\tfloat\t0.5",
                 "GrowthLevel_1\tint\t0", "StayCharacterInStocker_0\tint\t" + (int)CharacterID.none })
                 Assert.Contains(line, run.Prefs);
         }
@@ -113,7 +113,7 @@ screen
             Assert.Contains("部屋が満室です。", s[1]);
             Assert.Contains("まなみとお別れして、\\nめぐを部屋に送りました。\\nめぐの部屋へ移動しますか？", s[2]);
             Assert.Contains("Baby [sprite:megu_baby]", s[3]);
-            foreach (string line in new[] { "StayCharacterInRoom_0\tint\t1", "HungryValue_0\tfloat\t0.5", "StayCharacterInStocker_0\tint\t" + (int)CharacterID.none, "NowOnRoomNo\tint\t0" })
+            foreach (string line in new[] { "StayCharacterInRoom_0\tint\t1", "HungryValue_0\tfloat\t0.49", "StayCharacterInStocker_0\tint\t" + (int)CharacterID.none, "NowOnRoomNo\tint\t0" })
                 Assert.Contains(line, run.Prefs);
         }
     }
