@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
+using static Scripts;
 
 /// <summary>Issue #15: AR mode, capture and share, hiding the UI and sliding the menu.</summary>
 public class ARTests
@@ -118,13 +119,5 @@ wait 2
             Assert.Contains("share: I got Character like a picture!!!", o);
             Assert.DoesNotContain("こんな娘猫", o);
         }
-    }
-
-    static string Between(string s, string from, string to)
-    {
-        int i = s.IndexOf(from, System.StringComparison.Ordinal);
-        Assert.True(i >= 0, "no " + from);
-        int j = to == null ? -1 : s.IndexOf(to, i + from.Length, System.StringComparison.Ordinal);
-        return s.Substring(i, (j < 0 ? s.Length : j) - i);
     }
 }

@@ -1,13 +1,13 @@
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Scripts;
 
 /// <summary>
 /// Main-room care (issue #7) and the lines cats say (issue #4), played from the host on the tutorial cat まなみ (room 0).
 /// </summary>
 public class CareTests
 {
-    const string Restart = "wait 6\ntap OnTapStart\nwait 4\n";
     const string Eat = "tap OnPushEatButton\ntap FoodSelectTab\ntap FoodIcon_{0}\ntap FoodSelectUI/Base/OnPushOKButton\nwait 1\nscreen\n";
     const string Play = "tap OnPushPlayButton\ntap ToySelectTab\ntap ToyIcon_{0}\ntap ToySelectUI/Base/OnPushOKButton\nwait 1\nscreen\n";
     const string Bottle = "tap OnPushItemButton\ntap OtherSelectTab\ntap OtherItemIcon_{0}\ntap OtherSelectUI/Base/OnPushOKButton\nwait 1\n";
@@ -134,6 +134,4 @@ public class CareTests
     static float Saved(HostRun run, string key) { return float.Parse(Regex.Match(run.Prefs, key + "\tfloat\t(.*)").Groups[1].Value.Trim(), CultureInfo.InvariantCulture); }
 
     static string G(string gauge, string fill) { return gauge + "Gauge [sprite:" + gauge + "Gauge] fill=" + fill; }
-    static string After(string s, string mark) { return s.Substring(s.IndexOf(mark)); }
-    static string Between(string s, string from, string to) { string r = After(s, from); return r.Substring(0, r.IndexOf(to, from.Length)); }
 }

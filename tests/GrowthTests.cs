@@ -1,12 +1,12 @@
 using System.Linq;
 using Xunit;
+using static Scripts;
 
 /// <summary>
 /// Growth and evolution, the library and character info (issue #8), played from the host on the tutorial cat まなみ.
 /// </summary>
 public class GrowthTests
 {
-    const string Restart = "wait 6\ntap OnTapStart\nwait 4\n";
 
     /// <summary>Buys grow bottles in the room shop and uses them one by one, letting each gauge tween and white-out end.</summary>
     static string Bottles(int count)
@@ -95,13 +95,5 @@ public class GrowthTests
                 Assert.Contains(shown, info);
             Assert.Contains("StayCharacterInRoom_0\tint\t0", run.Prefs);
         }
-    }
-
-    static string After(string s, string mark) { return s.Substring(s.IndexOf(mark)); }
-
-    static string Between(string s, string from, string to)
-    {
-        string rest = After(s, from);
-        return rest.Substring(0, rest.IndexOf(to, from.Length));
     }
 }

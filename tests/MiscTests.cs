@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Xunit;
+using static Scripts;
 
 /// <summary>Issue #16: the help book, the contact mail and store links, sounds, the ads and the debug panel.</summary>
 public class MiscTests
@@ -177,13 +178,5 @@ tap DebugMoney/OnPushToZeroButton
     static string TopBook(string screen)
     {
         return Between(screen, "Books\n", "Button0").TrimEnd();
-    }
-
-    static string Between(string s, string from, string to)
-    {
-        int i = s.IndexOf(from, StringComparison.Ordinal);
-        Assert.True(i >= 0, "no " + from);
-        int j = to == null ? -1 : s.IndexOf(to, i + from.Length, StringComparison.Ordinal);
-        return s.Substring(i, (j < 0 ? s.Length : j) - i);
     }
 }

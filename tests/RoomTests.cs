@@ -1,4 +1,5 @@
 using Xunit;
+using static Scripts;
 
 /// <summary>Issue #9: room select and visiting a room, renting a room, saying goodbye to a cat.</summary>
 public class RoomTests
@@ -161,12 +162,5 @@ screen
             Assert.Contains("RoomSelectUI\n    Base", refused);
             Assert.DoesNotContain("Exception", output);
         }
-    }
-
-    static string After(string s, string mark)
-    {
-        int i = s.IndexOf(mark);
-        Assert.True(i >= 0, "missing: " + mark);
-        return s.Substring(i + mark.Length);
     }
 }

@@ -1,4 +1,5 @@
 using Xunit;
+using static Scripts;
 
 /// <summary>Issue #10: the pet shop, and buying food, toys and bottles in the room shop.</summary>
 public class ShopTests
@@ -16,7 +17,7 @@ wait 4
 screen
 ");
             string shop = After(output, "> tap OnPushGoToPetShopButton");
-            Assert.StartsWith("\n> wait 4\nmusic: pet_shop_BGM_01\n", shop);
+            Assert.StartsWith("> tap OnPushGoToPetShopButton\n> wait 4\nmusic: pet_shop_BGM_01\n", shop);
             Assert.Contains("SerifText \"いらっしゃい！\\n今日もガチャ、引いてく？\"", shop);
             Assert.Contains("    PetShop\n      PetShopBackGround [sprite:PetShopBackGround]\n      ShopOwner", shop);
             Assert.Contains("OnPushGoToGachaButton", Before(shop, "> tap PetShopUI"));
@@ -101,13 +102,6 @@ tap MagicShopItem_1
             // Only the toy (800) and the stop bottle (5,000) were paid for.
             Assert.Contains("MoneyText \"9,994,199\"", After(output, "> screen"));
         }
-    }
-
-    static string After(string s, string mark)
-    {
-        int i = s.IndexOf(mark);
-        Assert.True(i >= 0, "missing: " + mark);
-        return s.Substring(i + mark.Length);
     }
 
     static string Before(string s, string mark) { return s.Substring(0, s.IndexOf(mark)); }

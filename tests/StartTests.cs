@@ -1,4 +1,5 @@
 using Xunit;
+using static Scripts;
 
 public class StartTests
 {
@@ -26,13 +27,5 @@ screen
             Assert.DoesNotContain("NameInput", second);
             Assert.DoesNotContain("Exception", first + second);
         }
-    }
-
-    static string After(string s, string mark) { return s.Substring(s.IndexOf(mark)); }
-
-    static string Between(string s, string from, string to)
-    {
-        string rest = After(s, from);
-        return rest.Substring(0, rest.IndexOf(to));
     }
 }
