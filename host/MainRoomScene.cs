@@ -1,7 +1,7 @@
 // The MainRoom scene (build index 3): the stages under StageManager on a Canvas, each stage but MainRoom (which runs at every launch) inactive until
 // StageBase.SetActiveStage shows it: MainRoom (BackGroundImage), OutSide (CatGenerater, pools, ad car and board),
 // PetShop (ShopOwner), Gacha (GachaMacshine with its clip, the drawn cat's container). GetCharacterEffect is in
-// the UI scene (under GachaUI), as /work/notes/OWNTYPES.md places it.
+// the UI scene (under GachaUI).
 using UnityEngine;
 using UnityEngine.UI;
 using uTools;

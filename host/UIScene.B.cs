@@ -79,7 +79,7 @@ public static partial class UIScene
 		B.Set(ui, "ForStockButton", B.Wire("OnPushStockButton", buttons, ui, "OnPushStockButton"));
 		B.Set(ui, "ForPetShop", B.Wire("OnPushReturnCharacterButton", buttons, ui, "OnPushReturnCharacterButton"));
 		B.Set(ui, "comfirmationWindow", WindowB<PlayGachaComfirmationWindow>(bas));
-		// The draw's flash and light ball: outside Base, so Current is set at load (notes/OWNTYPES.md).
+		// The draw's flash and light ball: outside Base, so Current is set at load.
 		var effect = B.New<GetCharacterEffect>("GetCharacterEffect", ui.transform);
 		var flush = B.New<Image>("Flush", effect.transform);
 		flush.sprite = B.Sprite("white");   // so `screen` shows the flash while it plays
