@@ -12,14 +12,17 @@ public class AdCar : MonoBehaviour
 
     void Awake()
     {
+        // Play・Stop からも呼ぶので、二度目は何もしない
+        if (tweenPosition != null) return;
         tweenPosition = GetComponent<uTweenPosition>();
         tweenPosition.onFinished.AddListener(Stop);
     }
 
     public void Play()
     {
-        // 先に表示する。最初はここで Awake が走る
+        // 先に表示する。外が隠れている間は Awake が走らないので、ここで呼ぶ
         gameObject.SetActive(true);
+        Awake();
         tweenPosition.ResetToBeginning();
         tweenPosition.PlayForward();
     }
@@ -33,6 +36,7 @@ public class AdCar : MonoBehaviour
     {
         // 走っていない（まだ一度も走らず Awake 前のこともある）なら何もしない
         if (!IsPlaying()) return;
+        Awake();
         tweenPosition.enabled = false;
         gameObject.SetActive(false);
     }

@@ -70,6 +70,25 @@ public class OutSideTests
         }
     }
 
+    [Fact]
+    public void ACarSentWhileThePlayerIsBackInTheRoomRunsOnceTheyGoOutAgainAndTheCarsKeepLeadingToFever()
+    {
+        using (var run = new HostRun())
+        {
+            // With seed 1 the car sets off while the outside is hidden, and the next one 25 s after going back out.
+            string output = run.Play(GoOut + "wait 1\ntap OutSideUI/Base/OnPushReturnButton\nwait 40\ntap OnPushGoToOutSideButton\n"
+                + "wait 1\nlook AdCar\nwait 1\nlook AdCar\nwait 6\nlook AdCar\nwait 18\nlook AdCar\n"
+                + "tap OnTapCar\ntap YesButton\nwait 3\nscreen\n");
+            string[] looks = Regex.Matches(output, "> look AdCar\n(.*)").Select(m => m.Groups[1].Value).ToArray();
+            Assert.StartsWith("AdCar at (-583.33,", looks[0]);
+            Assert.StartsWith("AdCar at (-350,", looks[1]);
+            Assert.Equal("look: no AdCar", looks[2]);
+            Assert.StartsWith("AdCar at", looks[3]);
+            Assert.Contains("FeverTimeUI", Screens(output)[0]);
+            Assert.DoesNotContain("Exception", output);
+        }
+    }
+
     /// <summary>The UI trees the `screen` commands printed, in order.</summary>
     static string[] Screens(string output)
     {
