@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using static Scripts;
 
@@ -62,6 +64,20 @@ public class GrowthTests
             string again = run.Play(Restart + "wait 3\nscreen\n");
             Assert.Contains("Adult [sprite:manami_adult]", again);
             Assert.DoesNotContain("限界まで成長", again);
+        }
+    }
+
+    [Fact]
+    public void ABottleThatFillsAnAdultsGaugeAfterItsLineWasClosedStillTellsItsPersonality()
+    {
+        using (var run = new HostRun())
+        {
+            run.Play(Scripts.FirstRunWithMoney);
+            File.AppendAllText(Path.Combine(run.Data, "playerprefs.txt"), "GrowthLevel_0\tint\t2\nGrowthValue_0\tfloat\t0.7\n");
+            string o = run.Play(Restart + "tap CatBody\nwait 2\ntap OnPushTextFrame\n" + Bottles(1) + "wait 2\nscreen\ntap OnPushTextFrame\nwait 1\nscreen\n");
+            Assert.Contains("SerifText \"まなみが限界まで成長し、\\n", Between(o, "> screen", "> tap OnPushTextFrame"));
+            Assert.Single(Regex.Matches(o, "皆に知らせますか"));
+            Assert.Contains("GrowthValue_0\tfloat\t1\n", run.Prefs);
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Typeface Animator plug-in's TypefaceAnimator (headless): a mesh effect on a Text that reveals it.
 // Play() runs progress 0→1 over `duration` game seconds while enabled: onStart at the start, onComplete at the end.
+// Disabling it (or hiding its object) stops the effect, so a hidden text is not playing.
 // There is no mesh here, so the reveal is only the progress value; the Text's text is left as it is.
 using UnityEngine;
 using UnityEngine.Events;
@@ -31,6 +32,10 @@ public class TypefaceAnimator : BaseMeshEffect {
 
 	public void Stop () {
 		_isPlaying = false;
+	}
+
+	void OnDisable () {
+		Stop();
 	}
 
 	void Update () {
