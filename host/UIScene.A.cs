@@ -117,11 +117,9 @@ public static partial class UIScene
 		LeftSideButtons left = B.New<LeftSideButtons>("LeftSideButtons", bas);
 		Own<GoodByeButton>(left.transform);
 		Own<HideUIButton>(left.transform);
-		// AR と通常の切り替えボタンは, 押すと左のボタンの並びも切り替える (通常: AR ボタンだけ).
+		// 左のボタンの並びは背景モードに従う (通常: AR ボタンだけ).
 		Button ar = Own<ToARModeButton>(left.transform).Button;
-		B.Listen(ar.onClick, left, "SwtichToARModeButton");
 		Button normal = Own<ToReturnNormalButton>(left.transform).Button;
-		B.Listen(normal.onClick, left, "SwitchToNormalModeButton");
 		Button reShot = Own<ReShotButton>(left.transform).Button;
 		reShot.gameObject.SetActive(false);
 		B.Set(left, "arModeButton", ar);

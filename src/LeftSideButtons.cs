@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class LeftSideButtons : MonoBehaviour
+public class LeftSideButtons : MonoBehaviour, IBGModeable
 {
 	[SerializeField] private Button arModeButton;
 	[SerializeField] private Button normalModeButton;
@@ -9,12 +9,21 @@ public class LeftSideButtons : MonoBehaviour
 
 	private void Start()
 	{
-		
+		ModeManager.AddOnChangeAction(this);
 	}
 
+	public void OnChangeMode(BGMode _mode)
+	{
+		OnChangeBackGroudMode();
+	}
+
+	/// <summary>
+	/// Shot mode leaves the buttons as they are.
+	/// </summary>
 	private void OnChangeBackGroudMode()
 	{
-		
+		if (ModeManager.BGMode == BGMode.Normal) SwitchToNormalModeButton();
+		if (ModeManager.BGMode == BGMode.AR) SwtichToARModeButton();
 	}
 
 	/// <summary>

@@ -40,10 +40,27 @@ screen
             Assert.Contains("camera: pause", back);
             Assert.Contains("MovieImage", back);
             Assert.DoesNotContain("OnPushShotButton [sprite", back);
+            Assert.Contains("ReShotButton [sprite", back);
             string normal = Between(o, "> tap ToReturnNormalButton", null);
             Assert.Contains("camera: pause", normal);
             Assert.Contains("NormalImage [sprite:NormalImage]", normal);
+            Assert.Contains("ToARModeButton [sprite", normal);
+            Assert.DoesNotContain("ReShotButton [sprite", normal);
             Assert.DoesNotContain("Exception", o);
+        }
+    }
+
+    [Fact]
+    public void ReturningFromTheShotScreenWithNoARImageGoesToNormalWithTheNormalButtons()
+    {
+        using (var run = new HostRun())
+        {
+            string o = run.Play(Scripts.FirstRun + "tap ToARModeButton\ntap ReShotButton\ntap ARModeUI/Base/OnPushReturnButton\nwait 1\nscreen\n");
+            string normal = After(o, "> screen");
+            Assert.Contains("NormalImage [sprite:NormalImage]", normal);
+            Assert.Contains("ToARModeButton [sprite", normal);
+            Assert.DoesNotContain("ToReturnNormalButton [sprite", normal);
+            Assert.DoesNotContain("ReShotButton [sprite", normal);
         }
     }
 
