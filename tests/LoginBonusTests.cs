@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Scripts;
 
 /// <summary>Issue #14: the login bonus card on a new day, its stamp and its reward.</summary>
 public class LoginBonusTests
@@ -87,10 +87,5 @@ public class LoginBonusTests
     static DateTime LoginDate(HostRun run)
     {
         return DateTime.FromBinary(long.Parse(Regex.Match(run.Prefs, "LoginDateTime\tstring\t(-?\\d+)").Groups[1].Value)).Date;
-    }
-
-    static string[] Screens(string output)
-    {
-        return output.Split("> screen\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
     }
 }

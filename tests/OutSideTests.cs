@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Scripts;
 
 /// <summary>Issue #13: the outside mini-game — cats, coins, and fever through the movie ad.</summary>
 public class OutSideTests
@@ -89,11 +90,6 @@ public class OutSideTests
         }
     }
 
-    /// <summary>The UI trees the `screen` commands printed, in order.</summary>
-    static string[] Screens(string output)
-    {
-        return output.Split("> screen\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-    }
 
     static int Cats(string screen) { return Regex.Matches(screen, "Cat\\(Clone\\)").Count; }
 

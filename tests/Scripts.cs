@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -35,6 +36,12 @@ wait 5
 
     /// <summary>A first run, then money to the maximum through the debug panel.</summary>
     public const string FirstRunWithMoney = FirstRun + "tap DebugMoney/OnPushToMaxButton\n";
+
+    /// <summary>The UI trees the `screen` commands printed, in order.</summary>
+    public static string[] Screens(string output)
+    {
+        return output.Split("> screen\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
+    }
 
     /// <summary>The output from the first <paramref name="mark"/> on.</summary>
     public static string After(string s, string mark) { return Between(s, mark, null); }
