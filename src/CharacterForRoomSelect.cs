@@ -90,6 +90,8 @@ public class CharacterForRoomSelect : MonoBehaviour ,INotify<Growth>,INotify<Fee
 	public void OnChange(Growth _notified)
 	{
 		ChangeLooks(_notified);
+		// The new stage takes the current face.
+		OnChange(CharacterInfoManager.GetFeeling(stayingRoomNo));
 	}
 
 	public void OnChange(FeelingTpye _notified)
@@ -115,8 +117,7 @@ public class CharacterForRoomSelect : MonoBehaviour ,INotify<Growth>,INotify<Fee
 	/// <param name="_growth">グロースレベル</param>
 	public void ChangeLooks(Growth _growth)
 	{
-		// Only sets which stage is active. The face is not reapplied, so the new stage keeps
-		// whatever face its images were last set to.
+		// Only sets which stage is active; OnChange(Growth) then reapplies the face.
 		switch (_growth)
 		{
 		case Growth.baby:

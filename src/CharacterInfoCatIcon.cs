@@ -23,6 +23,11 @@ public class CharacterInfoCatIcon : MonoBehaviour, INotify<int>
 		MainRoom.AddChangeMainRoomNoEvent(this);
 	}
 	
+	private void OnDestroy()
+	{
+		MainRoom.RemoveChangeMainRoomNoEvent(this);
+	}
+	
 	public void OnPushCatIcon()
 	{
 		var _nowRoom = MainRoom.NowMainRoomNo;

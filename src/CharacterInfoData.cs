@@ -22,6 +22,7 @@ public class CharacterInfoData : IUpdatable
     growthValue.Value           = _growthValue;
     growthState.Value           = _state;
     IsStopGrowth                = _stopGrowth;
+    LoveryValueChecker();
   }
 
   public int                        RoomNo          { get; private set; }

@@ -24,7 +24,8 @@ public class CharacterInfoManager : MonoBehaviour
     void InitializeCharacterData()
     {
         // Builds one entry per room in room order, so a room number is also the index into the
-        // list; RoomCount needs GameManager.Current to be set already.
+        // list; RoomCount needs GameManager.Current to be set already. A second Awake starts it again.
+        characterInfoList.Clear();
         for (int i = 0, count = GameManager.RoomCount; i < count; i++)
         {
             //セーブされているキャラクターの情報を読み込む

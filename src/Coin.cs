@@ -61,11 +61,11 @@ public class Coin : MonoBehaviour {
 
     public void OnFinishMoveToGetMoneySpace()
     {
-        // Random.Range with int arguments leaves out the maximum. For example, 1 and 5 give a
-        // value from 1 to 4.
+        // Random.Range with int arguments leaves out its second argument, so the maximum gets one
+        // added. For example, 1 and 5 give a value from 1 to 5.
         int minCoin = OutSide.MinGetCoin;
         int maxCoin = OutSide.MaxGetCoin ;
-        int value = Random.Range(minCoin, maxCoin);
+        int value = Random.Range(minCoin, maxCoin + 1);
         AudioController.Play("get_coin_SE_01");
         MoneyData.GetMoney(value);
         gameObject.SetActive(false);

@@ -69,6 +69,7 @@ public class DateManager : MonoBehaviour
         // the last moved date.
         if (!NextDays()) { return; }
         SaveData.SaveLoginDateTime(DateTime.Now);
+        CountUpLoginDay();
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ public class FoodShopItem : ShopItem,IBuyable
     [SerializeField] private FoodID foodId;
 
     /// <summary>
-    /// Starts at 0, so the first room switch removes the listener from room 0.
+    /// The room subscribed to, set in Start, so a room switch removes the listener from it.
     /// </summary>
     private int preMainRoomNo = 0;
 
@@ -45,6 +45,7 @@ public class FoodShopItem : ShopItem,IBuyable
     {
         // Subscribes for the room current at Start; OnChangeMainRoomNo moves the subscription
         // later.
+        preMainRoomNo = NowMainRoomNo;
         ItemInfoManager.AddEventOnChangeFoodPossessionCount (NowMainRoomNo, foodId, OnChangePossessionCount);
         ItemInfoManager.RefleshFoods (NowMainRoomNo, foodId);
 

@@ -24,8 +24,7 @@ public class ItemInfoManager : MonoBehaviour
     #region  MonoBehaviour
 
     /// <summary>
-    /// Initialize runs on every Awake and only appends, so a second instance or a reloaded scene
-    /// adds another RoomCount entries after the first set.
+    /// Initialize runs on every Awake and starts the lists again, so a reloaded scene holds one set.
     /// </summary>
     void Awake()
     {
@@ -47,6 +46,9 @@ public class ItemInfoManager : MonoBehaviour
     /// </summary>
     static void Initialize()
     {
+        toyInfoList.Clear();
+        foodInfoList.Clear();
+        magicItemInfoList.Clear();
         //ステージ軍の数だけ処理を実行
         for (int stageNo = GameManager.RoomCount, roomNo=0; roomNo < stageNo; roomNo++)
         {
@@ -272,15 +274,14 @@ public class ItemInfoManager : MonoBehaviour
     }//SetMagicItemPossessionCount()
 
     /// <summary>
-    /// The clamp affects only what is saved. Removing 5 from 3 leaves -2 in memory and listeners
-    /// but writes 0, so memory and save differ until reload.
+    /// The clamp applies to memory and save alike. Removing 5 from 3 leaves 0.
     /// </summary>
     public static void DicreaseMagicitemPossessionCount(int _roomNo, int _count)
     {
         int count = 0;
-        magicItemInfoList[_roomNo].MagicGrowButtleCount.Value -= _count;
-        count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value;
+        count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value - _count;
         count = Mathf.Clamp(count, 0, 99);
+        magicItemInfoList[_roomNo].MagicGrowButtleCount.Value = count;
         SaveData.SavePossessionMagicItem(_roomNo, MagicItemId.成長促進の瓶, count);
 
     }//DicreaseMagicitemPossessionCount()

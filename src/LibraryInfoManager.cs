@@ -28,8 +28,8 @@ public class LibraryInfoManager : MonoBehaviour {
 
         int characterCount = GameData.GetCharacterCount();
         LibraryInfoData infoDataInstance;
-        // Only appends entries. If this ran again, for example after a second manager started, the
-        // list would grow past the character count while indexes still point at the first entries.
+        // A second run, for example after a second manager started, starts the list again.
+        infoList.Clear();
         for(int i = 0; i < characterCount; i++)
         {
             infoDataInstance = null;

@@ -56,15 +56,17 @@ public class LoginBonusCard : MonoBehaviour
 		shineEffect.Play();
 	}
 	
+	/// <summary>
+	/// 隠すアニメが終わった時に呼ぶ処理.
+	/// </summary>
+	private System.Action onFinishHide;
+	
 	public void PlayHideAnime(System.Action _action = null)
 	{
-		// The callback runs as soon as the hide animation starts, not when it ends.
+		// The callback runs when the hide animation ends (OnFinishHideAnime).
+		onFinishHide = _action;
 		cardAnime.Play("HideLoginCardAnimation");
 		shineEffect.Stop();
-		if (_action != null)
-		{
-			_action();
-		}
 	}
 	
 	public void OnFinishShowAnime()
@@ -82,5 +84,9 @@ public class LoginBonusCard : MonoBehaviour
 	public void OnFinishHideAnime()
 	{
 		LoginBonusUI.Current.SetActiveUI(false);
+		if (onFinishHide != null)
+		{
+			onFinishHide();
+		}
 	}
 }

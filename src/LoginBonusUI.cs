@@ -46,7 +46,7 @@ public class LoginBonusUI : GameUI
 
 	public static void HideLoginBonus()
 	{
-		// The screen is closed through the callback passed to the card.
+		// The screen is closed through the callback passed to the card, when its hide animation ends.
 		Current.card.PlayHideAnime(() => Current.SetActiveUI(false));
 	}
 	

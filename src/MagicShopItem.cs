@@ -10,7 +10,7 @@ public class MagicShopItem : ShopItem,IBuyable
     [SerializeField] private MagicItemId itemId;
 
     /// <summary>
-    /// Starts at 0, so the first room switch removes the listeners from room 0.
+    /// The room subscribed to, set in Start, so a room switch removes the listeners from it.
     /// </summary>
     private int preMainRoomNo = 0;
 
@@ -26,6 +26,7 @@ public class MagicShopItem : ShopItem,IBuyable
 
     private void Start ()
     {
+        preMainRoomNo = NowMainRoomNo;
         ItemInfoManager.AddEventOnChangeMagicItemPossessionCount (NowMainRoomNo, OnChangePossessionCount);
         ItemInfoManager.AddEventOnChangeMagicItemPossessionState (NowMainRoomNo, OnChangePossessionState);
         // This refreshes every item, not only this bottle, so the new listeners receive their
@@ -104,8 +105,8 @@ public class MagicShopItem : ShopItem,IBuyable
 
     protected override void OnChangeMainRoomNo (int _roomNo)
     {
-        // The new room is added before the old one is removed; when both numbers are equal, the
-        // listener ends up removed.
+        // The new room is added before the old one is removed; when both numbers are equal, one
+        // listener stays.
         ItemInfoManager.AddEventOnChangeMagicItemPossessionCount (_roomNo, OnChangePossessionCount);
         ItemInfoManager.RemoveEventOnChangeMagicItemPossessionCount (preMainRoomNo, OnChangePossessionCount);
         ItemInfoManager.AddEventOnChangeMagicItemPossessionState (_roomNo, OnChangePossessionState);
@@ -122,11 +123,14 @@ public class MagicShopItem : ShopItem,IBuyable
     /// </summary>
     private void OnChangePossessionState (bool _state)
     {
+        // The flag is the stop bottle's, so the grow bottle's button is left to its count.
+        if (itemId != MagicItemId.成長停止の瓶) { return; }
+
         //主人公を成長停止させているステータスであれば
         bool isActiveStopGrowth = SaveData.LoadStopGrowthState (NowMainRoomNo);
 
-        //購入したらボタンを押させない、成長停止状態も一緒
-        shopItemButton.interactable = (!_state && !isActiveStopGrowth);
+        //購入したらボタンを押させない、成長停止状態とお金が足りない時も一緒
+        shopItemButton.interactable = (!_state && !isActiveStopGrowth && MoneyData.HasMoney (price));
     }
 
 
@@ -135,13 +139,16 @@ public class MagicShopItem : ShopItem,IBuyable
     /// </summary>
     private void OnChangePossessionCount (int _count)
     {
+        // The count is the grow bottle's, so the stop bottle's button is left to its flag.
+        if (itemId != MagicItemId.成長促進の瓶) { return; }
+
         //主人公を成長停止させているステータスであれば
         bool isActiveStopGrowth = SaveData.LoadStopGrowthState (NowMainRoomNo);
 
         //最大所持数に達したら購入ボタンを止める
         bool useMaxes = ItemInfoManager.ItemMaxes (NowMainRoomNo, itemId);
-        // Any bottle is blocked while the room's growth is stopped.
-        shopItemButton.interactable = (!useMaxes && !isActiveStopGrowth);
+        // Blocked while the room's growth is stopped, or without the money.
+        shopItemButton.interactable = (!useMaxes && !isActiveStopGrowth && MoneyData.HasMoney (price));
 
         //成長促進の瓶の場合は所持数が変わる可能性がある
         if (itemId == MagicItemId.成長促進の瓶)

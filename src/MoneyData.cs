@@ -68,6 +68,11 @@ public class MoneyData : MonoBehaviour {
         moneyValue.action += _action;
     }
 
+    public static void RemoveOnChangeValueAction(UnityAction<long> _action)
+    {
+        moneyValue.action -= _action;
+    }
+
     public static void SaveMoneyData()
     {
         // Writes to PlayerPrefs in memory only. It reaches disk when Unity saves PlayerPrefs.

@@ -15,6 +15,11 @@ public class MoneyUI : MonoBehaviour
 		MoneyData.Reflesh();
 	}
 
+	private void OnDestroy()
+	{
+		MoneyData.RemoveOnChangeValueAction(OnChangeMoneyValue);
+	}
+
 	private void OnChangeMoneyValue(long _value)
 	{
 		// Groups thousands with the current culture's separator, for example 1234567 becomes

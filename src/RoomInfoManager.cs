@@ -36,6 +36,8 @@ public class RoomInfoManager : MonoBehaviour
     private void InitializeRoom()
     {
         // One RoomInfo per room is built from save data, so list index equals room number.
+        // A second Awake, such as a scene reload, starts the list again.
+        roomInfoList.Clear();
         for (int i = 0, length = GameManager.RoomCount; i < length; i++)
         {
             // ルームが解放済みかチェック
@@ -44,8 +46,6 @@ public class RoomInfoManager : MonoBehaviour
             CharacterID stayCharacter = SaveData.LoadStayCharacterInRoom(i);
 
             RoomInfo roomInfo = new RoomInfo(i, isReleased, stayCharacter);
-            // The list is static and only appended to, so a second Awake, such as a scene reload,
-            // adds duplicate entries.
             roomInfoList.Add(roomInfo);
         }
     }

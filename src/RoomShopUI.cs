@@ -68,11 +68,10 @@ public class RoomShopUI : GameUI {
 	}
 
 	/// <summary>
-	/// Start always opens the food tab. The button colours come from the earlier Reflesh and may
-	/// still mark another tab.
+	/// Start always opens the food tab, and the button colours follow it.
 	/// </summary>
 	void Start () {
-		SwitchActive( ShopType.Food );
+		choseingShopType.Value = ShopType.Food;
 	}
 
 	void OnChangeChooseingShopTyoe ( ShopType _type ) {

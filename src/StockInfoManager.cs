@@ -23,14 +23,12 @@ public class StockInfoManager : MonoBehaviour
 
     void Awake()
     {
-
+        // Built in Awake, so the slots' Start finds the list whatever order the Start calls run in.
+        InitializeStock();
     }
 
     void Start()
     {
-        // Built in Start, not Awake, so code reading StockInfoList in another Awake finds it
-        // empty.
-        InitializeStock();
     }
 
     /// <summary>
@@ -38,6 +36,8 @@ public class StockInfoManager : MonoBehaviour
     /// </summary>
     private void InitializeStock()
     {
+        // A second run, such as a scene reload, starts the list again.
+        stockInfoList.Clear();
         for (int i = 0, length = GameManager.StockCount; i < length; i++)
         {
             // ストックが解放済みかチェック
@@ -47,7 +47,6 @@ public class StockInfoManager : MonoBehaviour
 
             // One StockInfo per slot, so list index equals stock number.
             StockInfo roomInfo = new StockInfo(i, isReleased, stayCharacter);
-            // The static list is only appended to, so running this again duplicates every slot.
             stockInfoList.Add(roomInfo);
         }
     }

@@ -38,6 +38,12 @@ public class StockSelect : MonoBehaviour,IStockSelect
         StockInfoManager.Reflesh(stockNo);
     }
 
+    private void OnDestroy()
+    {
+        StockInfoManager.RemoveEvnetForCharacterID(stockNo, OnStayingCharacterIntoStock);
+        StockInfoManager.RemoveEventForReleases(stockNo, OnReleasesStock);
+    }
+
     //***********************************************
     private void OnReleasesStock(bool _value)
     {

@@ -9,7 +9,7 @@ public class ToyShopItem : ShopItem,IBuyable
     [SerializeField] private ToyID toyId;
 
     /// <summary>
-    /// Starts at 0, so the first room switch removes the listener from room 0.
+    /// The room subscribed to, set in Start, so a room switch removes the listener from it.
     /// </summary>
     private int preMainRoomNo = 0;
 
@@ -25,6 +25,7 @@ public class ToyShopItem : ShopItem,IBuyable
 
     private void Start ()
     {
+        preMainRoomNo = NowMainRoomNo;
         ItemInfoManager.AddEventOnChangeToyPossessionState (NowMainRoomNo, toyId, OnChangePossessionState);
         ItemInfoManager.Reflesh ();
 
@@ -58,8 +59,8 @@ public class ToyShopItem : ShopItem,IBuyable
 
     protected override void OnChangeMainRoomNo (int _roomNo)
     {
-        // The new room is added before the old one is removed; when the numbers match, the
-        // listener ends up removed.
+        // The new room is added before the old one is removed; when the numbers match, one
+        // listener stays.
         ItemInfoManager.AddEventOnChangeToyPossessionState (_roomNo, toyId, OnChangePossessionState);
         ItemInfoManager.RemoveEventOnChangeToyPossessionState (preMainRoomNo, toyId, OnChangePossessionState);
         ItemInfoManager.Reflesh ();

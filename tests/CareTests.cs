@@ -84,10 +84,13 @@ public class CareTests
             Assert.Contains("PossessionMagicItem_0_1\tint\t0", run.Prefs);
             Assert.Contains("StopGrowth_0\tint\t1", run.Prefs);
 
-            string again = run.Play(Restart + "wait 100\n" + string.Format(Eat, 0) + "tap OnPushItemButton\ntap OtherSelectTab\nscreen\n");
+            string again = run.Play(Restart + "wait 100\n" + string.Format(Eat, 0) + "tap OnPushItemButton\ntap OtherSelectTab\nscreen\n"
+                + "tap OnPushCanvelButton\ntap OnGoToSelectRoomView\nwait 4\nscreen\n");
             Assert.Contains(G("Growth", "0.5"), again);
             Assert.Contains(G("Hungry", "0.6"), again);
             Assert.Contains("OtherItemIcon_0 (off)", again);
+            // Growth stopped, so no tick sets the feeling: the room's cat still shows the face its affection (0.5) gives.
+            Assert.Contains("SimpleBaby [sprite:manami_baby]\n            normal [sprite:manami_baby_normal]", After(again, "> tap OnGoToSelectRoomView"));
         }
     }
 

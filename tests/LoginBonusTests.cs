@@ -27,6 +27,7 @@ public class LoginBonusTests
             Assert.DoesNotContain("LoginBonusCard", screens[4]);          // claimed: resume shows nothing
             Assert.Contains("MoneyData\tstring\t10000", run.Prefs);
             Assert.Contains("GetBonusItemCount\tint\t0", run.Prefs);       // 9 wraps to 0
+            Assert.Contains("LoginDayCount\tint\t1", run.Prefs);           // one more login day
             Assert.Equal(DateTime.Today, LoginDate(run));
 
             string again = run.Play(Arrive + "wait 3\nscreen\n");
