@@ -67,6 +67,7 @@ public class AdSerifAreaUI : GameUI {
     }
 
     void TapSerifAreaAction () {
+		onTapSerifAreal.Invoke();
 		HideSerifArea();
     }
 

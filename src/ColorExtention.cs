@@ -68,14 +68,14 @@ public static class ColorExtention
     }
 
     //Color set
-    public static void SetColor(this Color _this, Color arg_color)
+    public static void SetColor(this ref Color _this, Color arg_color)
     {
-        // The Color is passed by value, so the assignment never reaches the caller's variable.
+        // The Color is passed by reference, so the assignment reaches the caller's variable.
         _this = arg_color;
     }
 
     //컬러 알파값 조작
-    public static void SetColor(this Color _this, float arg_alpha)
+    public static void SetColor(this ref Color _this, float arg_alpha)
     {
         _this = new Color(_this.r, _this.g, _this.b, arg_alpha);
     }

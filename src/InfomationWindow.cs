@@ -58,35 +58,38 @@ public class InfomationWindow : GameUI {
 		_infomaiton.SetOnPushOkButton (onPushOkAction);
 	}
 
-	// YesButtonはAdd**系の配列を実行した後にウィンドウを閉じるようにしている。
+	// YesButtonはウィンドウを閉じてからAdd**系の配列を実行するようにしている。
 	// ウィンドウを閉じる前に二つのボタンのイベントを消している
 	public void OnPushYesButton ()
 	{
-		if (onPushYesAction != null) {
-			// The action runs before the handlers are cleared, so an action that adds handlers for
-			// a following dialog loses them at once.
-			onPushYesAction ();
-		}
+		Action _action = onPushYesAction;
 		AllDeleteEventButtons ();
 		HideWindow ();
+		if (_action != null) {
+			// The handlers are cleared and the window hidden first, so an action may open a
+			// following dialog with handlers of its own.
+			_action ();
+		}
 	}
 
 	public void OnPushNoButton ()
 	{
-		if (onPushNoAction != null) {
-			onPushNoAction ();
-		}
+		Action _action = onPushNoAction;
 		AllDeleteEventButtons ();
 		HideWindow ();
+		if (_action != null) {
+			_action ();
+		}
 	}
 
 	public void OnPushOkButton ()
 	{
-		if (onPushOkAction != null) {
-			onPushOkAction ();
-		}
+		Action _action = onPushOkAction;
 		AllDeleteEventButtons ();
 		HideWindow ();
+		if (_action != null) {
+			_action ();
+		}
 	}
 
 	public static void SetText (string _word)

@@ -211,9 +211,8 @@ public static class MyExtention
     /// </summary>
     public static bool IsEqual<T>(this List<T> _lists, List<T> _items) where T : UnityEngine.Object
     {
-        bool ret = true;
-        // Only compares up to the shorter length; lists of different lengths with a matching
-        // prefix return true, and two empty lists return true.
+        // Lists of different lengths are not equal; two empty lists are.
+        bool ret = _lists.Count == _items.Count;
         for (int i = 0; i < _lists.Count && i < _items.Count; i++)
         {
             ret &= (_lists[i] == _items[i]);
@@ -482,10 +481,10 @@ public static class MyExtention
     /// </summary>
     public static string CountToTime(this decimal _this)
     {
-        // Example: 3725.5 gives h=1, m=2, s=5.5, and "00" rounds s so the result is 01:02:06.
+        // Example: 3725.5 gives h=1, m=2, s=5, so the result is 01:02:05.
         decimal h = Decimal.Floor(_this / 3600);
         decimal m = Decimal.Floor((_this - h * 3600) / 60);
-        decimal s = _this % 60;
+        decimal s = Decimal.Floor(_this % 60);
         
         // Hours are not wrapped at 24, so 90000 seconds gives 25:00:00.
         string timer = String.Format("{0:00}:{1:00}:{2:00}", h, m, s);
@@ -499,8 +498,8 @@ public static class MyExtention
     {
         double h = Math.Floor(_this / 3600);
         double m = Math.Floor((_this - h * 3600) / 60);
-        // The seconds keep their fraction, so 59.7 formats as 60, giving a result like 00:00:60.
-        double s = _this % 60;
+        // Seconds are floored, so 59.7 shows as 00:00:59.
+        double s = Math.Floor(_this % 60);
         
         string timer = String.Format("{0:00}:{1:00}:{2:00}", h, m, s);
         return timer;

@@ -105,8 +105,8 @@ public class PublicMethod
             yield return null; //一フレーム待つ
         }
 
-        // Always deactivates the object at the end, even after a fade-in.
-        sprite.gameObject.SetActive(false);
+        // A fade-in leaves the object shown; a fade-out deactivates it.
+        sprite.gameObject.SetActive(addalpha);
     }
     /// <summary>
     /// stringbilderで文字列を生成
@@ -354,10 +354,10 @@ public class PublicMethod
     public static string ConvertEncoding(string arg_str, Encoding arg_enco)
     {
         //まず、Unicodeの文字列をバイト配列にする
-        byte[] unicodeBytes = Encoding.ASCII.GetBytes(arg_str);
+        byte[] unicodeBytes = Encoding.Unicode.GetBytes(arg_str);
 
         //Unicodeのバイト配列をShiftJISのバイト配列に変換する
-        byte[] sjisBytes = Encoding.Convert(Encoding.ASCII, arg_enco, unicodeBytes);
+        byte[] sjisBytes = Encoding.Convert(Encoding.Unicode, arg_enco, unicodeBytes);
 
         //フィード
         string ConvertString = arg_enco.GetString(sjisBytes);
@@ -378,7 +378,7 @@ public class PublicMethod
         string[] array_str = { string.Empty, string.Empty, string.Empty, string.Empty, " 万", " 億", " 兆", " 京", " 垓" };
 
         // 万の対象範囲
-        if (value >= 10000 && value <= 10000000)
+        if (value >= 10000 && value < 100000000)
         {
             // 余りの値...
             decimal remainder = (decimal)Math.Pow(10, 4);
@@ -390,7 +390,7 @@ public class PublicMethod
             unit_str = StringBuild(unit_value.ToString("#,##0.0"), array_str[4]);
         }
         // 億の対象範囲
-        else if (value >= 100000000 && value <= 100000000000)
+        else if (value >= 100000000 && value < 1000000000000)
         {
             // 余りの値...
             decimal remainder = (decimal)Math.Pow(10, 8);
@@ -402,7 +402,7 @@ public class PublicMethod
             unit_str = StringBuild(unit_value.ToString("#,##0.0"), array_str[5]);
         }
         // 兆の対象範囲
-        else if (value >= 1000000000000 && value <= 1000000000000000)
+        else if (value >= 1000000000000 && value < 10000000000000000)
         {
 
             // 余りの値...
@@ -415,7 +415,7 @@ public class PublicMethod
             unit_str = StringBuild(unit_value.ToString("#,##0.0"), array_str[6]);
         }
         // 京の対象範囲
-        else if (value >= 10000000000000000 && value <= 10000000000000000000)
+        else if (value >= 10000000000000000 && value < 100000000000000000000m)
         {
 
             // 余りの値...

@@ -51,7 +51,7 @@ public class SerifAreaUI : GameUI {
     /// and its listeners decide what comes next.
     /// </summary>
     void TapSerifAreaAction () {
-		Debug.Log( "onTapSerifAreal =============== " + onTapSerifAreal != null );
+		Debug.Log( "onTapSerifAreal =============== " + ( onTapSerifAreal != null ) );
 		Debug.Log( "move good bye mode =============== " + serifMode );
 
 		switch ( serifMode ) {

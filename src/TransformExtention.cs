@@ -33,9 +33,9 @@ public static class TransformExtention
     /// </summary>
     /// <param name="_this">This.</param>
     /// <param name="x">The x coordinate.</param>
-    public static void SetX(this Vector3 _this,float x)
+    public static void SetX(this ref Vector3 _this,float x)
     {
-        // Vector3 is a struct passed by value, so this assignment never reaches the caller.
+        // Vector3 is a struct passed by reference, so this assignment reaches the caller.
         _this = new Vector3(x, _this.y, _this.z);
     }
 
@@ -44,7 +44,7 @@ public static class TransformExtention
     /// </summary>
     /// <param name="_this">This.</param>
     /// <param name="y">The y coordinate.</param>
-    public static void SetY(this Vector3 _this,float y)
+    public static void SetY(this ref Vector3 _this,float y)
     {
         _this = new Vector3(_this.x, y, _this.z);
     }

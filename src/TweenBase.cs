@@ -104,12 +104,15 @@ public class TweenBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Calls the action once per frame until the rate object reports finished; a null action ends
+    /// Calls the action once per frame until its rate object reports finished; a null action ends
     /// at once.
     /// </summary>
     protected virtual IEnumerator Run(System.Action _action)
     {
-        while (!processRateOnTime.IsFinish)
+        // Its own rate is kept, so a new play started from a finish callback does not keep this
+        // run going beside the new one.
+        ProcessRateOnTime rate = processRateOnTime;
+        while (!rate.IsFinish)
         {
             if (_action != null)
             {

@@ -51,6 +51,7 @@ public class TweenImageAlpha : TweenBase
         if (duration <= 0f)
         {
             SetEndAlpha();
+            IsPlaying = false;
             return;
         }
 
@@ -132,22 +133,23 @@ public class TweenImageAlpha : TweenBase
             else if(witchPlay == WitchPlay.Reverse)
                 image.color = new Color(col.r, col.g, col.b, startAlpha);
 
-            // Disabled before the callbacks run, so a callback can start a new play, which enables
-            // the tween again.
+            // Disabled and no longer playing before the callbacks run, so a callback can start a
+            // new play, which enables the tween again. The finished direction is kept, because
+            // that play may change it.
             this.enabled = false;
+            IsPlaying = false;
+            WitchPlay finished = witchPlay;
 
             if (Tweenが終わった後Imageを == EndTweenActionType.Disable)
                 image.Hide();
 
-            if (OnFinishForward != null && witchPlay == WitchPlay.Forward)
+            if (OnFinishForward != null && finished == WitchPlay.Forward)
                 OnFinishForward.Invoke();
 
-            if (OnFinishReverse != null && witchPlay == WitchPlay.Reverse)
+            if (OnFinishReverse != null && finished == WitchPlay.Reverse)
                 OnFinishReverse.Invoke();
 
-            DeleteFunctionOnFinishDelegate();
-
-            IsPlaying = false;
+            DeleteFunctionOnFinishDelegate(finished);
         }
     }
 
@@ -161,11 +163,11 @@ public class TweenImageAlpha : TweenBase
     }
 
     //*********************************
-    private void DeleteFunctionOnFinishDelegate()
+    private void DeleteFunctionOnFinishDelegate(WitchPlay _finished)
     {
-        if (isDeleteFunctionOnDelegate == IsDeleteFunctionOnDelegate.delete && witchPlay == WitchPlay.Forward)
+        if (isDeleteFunctionOnDelegate == IsDeleteFunctionOnDelegate.delete && _finished == WitchPlay.Forward)
             OnFinishForward.RemoveAllListeners();
-        else if (isDeleteFunctionOnDelegate == IsDeleteFunctionOnDelegate.delete && witchPlay == WitchPlay.Reverse)
+        else if (isDeleteFunctionOnDelegate == IsDeleteFunctionOnDelegate.delete && _finished == WitchPlay.Reverse)
             OnFinishReverse.RemoveAllListeners();
     }
 

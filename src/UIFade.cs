@@ -27,8 +27,7 @@ public class UIFade : MonoBehaviour
         // Registers this instance as the shared fade panel, so a later UIFade to wake replaces the
         // earlier one.
         UI.UiFade = this;
-        // Passing true also finds a Text that is inactive; Initialize repeats the lookup without
-        // it, and that second result is the one kept.
+        // Passing true also finds a Text that is inactive; Initialize repeats the same lookup.
         text = this.GetComponentInChildren<Text>(true);
 
         Initialize();
@@ -36,7 +35,7 @@ public class UIFade : MonoBehaviour
     private void Initialize()
     {
         tweenAlpha = GetComponent<TweenImageAlpha>();
-        text = GetComponentInChildren<Text>();
+        text = GetComponentInChildren<Text>(true);
     }
     
     #region 페이드1 시작 (끄면 여기)
@@ -77,9 +76,8 @@ public class UIFade : MonoBehaviour
         tweenAlpha.endTweenActionType = TweenImageAlpha.EndTweenActionType.Enable;
         ShowText();
         tweenAlpha.PlayForward();
-        // The wait is fixed between 2.5 and 4.5 seconds, and randamWaitTimeRange is never read
-        // here.
-        yield return new WaitForSeconds(Random.Range(2.5f, 4.5f));
+        // The wait is drawn from randamWaitTimeRange.
+        yield return new WaitForSeconds(Random.Range(randamWaitTimeRange.minValue, randamWaitTimeRange.maxValue));
         tweenAlpha.endTweenActionType = TweenImageAlpha.EndTweenActionType.Disable;
         HideText();
         tweenAlpha.PlayReverse();
