@@ -195,10 +195,12 @@ public class AdManager : MonoBehaviour
     // GoodAd推奨広告呼び出し
     public static void BindShowGoodAd() {
 
-        AndroidJavaClass jc = new AndroidJavaClass("com.bridalia.goodadbrige.GoodADBrigeON");
-        AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc2.GetStatic<AndroidJavaObject>("currentActivity");
-        jc.CallStatic("showGoodAd", jo);
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.bridalia.goodadbrige.GoodADBrigeON"))
+        using (AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc2.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            jc.CallStatic("showGoodAd", jo);
+        }
     }
 
 }

@@ -46,7 +46,7 @@ public class BRIDALIAAd : MonoBehaviour
 
         WWW wwwinfo = new WWW(infourl);
         yield return wwwinfo;
-        isInfoReady = wwwinfo.isDone;
+        isInfoReady = wwwinfo.isDone && string.IsNullOrEmpty(wwwinfo.error);
 
         if(isInfoReady == false) yield break;
 
@@ -62,7 +62,7 @@ public class BRIDALIAAd : MonoBehaviour
 
         WWW www = new WWW(imgurl);
         yield return www;
-        isPopReady = www.isDone;
+        isPopReady = www.isDone && string.IsNullOrEmpty(www.error);
 
         bridaliaPopImage.texture = www.textureNonReadable;
 
@@ -71,7 +71,7 @@ public class BRIDALIAAd : MonoBehaviour
 
     public void ViewPop()
     {
-        if (isInfoReady == false) return;
+        if (isInfoReady == false || isPopReady == false) return;
 
         bridaliaPop.SetActive(true);
         IsPouUpAd = true;

@@ -89,8 +89,12 @@ public class GameCapture : MonoBehaviour
         // もしかしたらスクリーンショットよりこちらの方が早く実行されてしまうかもしれないので、ひとまず１フレーム待つ
         yield return new WaitForEndOfFrame();
 
-        //スクリーンショットを撮る
+        //スクリーンショットを撮る（端末では persistentDataPath からの相対パス、PC とエディタではそのまま使われるので絶対パス）
+#if UNITY_EDITOR || UNITY_STANDALONE
+        Application.CaptureScreenshot(FilePath);
+#else
         Application.CaptureScreenshot(folderName + fileName);
+#endif
         Debug.Log ("move capture =============================== ");
          Debug.Log ("folderName =============================== GameScreenShots/" );
          Debug.Log ("fileName =============================== " + fileName);
@@ -110,7 +114,8 @@ public class GameCapture : MonoBehaviour
 
         Debug.Log ("wait capture 222222222222222 ===============================................................ " );
 
-        //保存したスクリーンショットを読み込む前に画像取得に必要なものを用意しておく
+        //保存したスクリーンショットを読み込む前に画像取得に必要なものを用意しておく（前のテクスチャは破棄する）
+        if (texture != null) { Destroy(texture); }
         texture = new Texture2D(0, 0);
 
         // LoadImage resizes the texture to the file's size, so the 0 by 0 start size does not

@@ -36,9 +36,9 @@ public class ScreenShot : MonoBehaviour
     /// <returns></returns>
     private string CreateFileName()
     {
-        // The name has minute precision only, so two captures in the same minute without a given
-        // name use the same file.
-        var dataString = DateTime.Now.ToString("yyyyMMddhhmm");
+        // The name has minute precision only (24-hour clock), so two captures in the same minute
+        // without a given name use the same file.
+        var dataString = DateTime.Now.ToString("yyyyMMddHHmm");
 
         return PublicMethod.StringBuild(dataString, "_", ".png");
     }
@@ -48,8 +48,10 @@ public class ScreenShot : MonoBehaviour
     /// </summary>
     public void Capture(string _fileName)
     {
-        // Only the newest coroutine is kept here; Finish stops whichever one this field points to
-        // at the time.
+        //撮影中なら無視する
+        if (isCaptureing) { return; }
+
+        // Only one capture runs at a time, so Finish stops the coroutine this field points to.
         playCoroutine = StartCoroutine(Captureing(_fileName));
     }
 
@@ -75,8 +77,12 @@ public class ScreenShot : MonoBehaviour
         //画面の表示が切り替わったりするため、切り替わる前に　パスを格納しておく
         var filePath = CentralManager.GetFileDirectryPath(fileName);
 
-        //画面を　スクリーンショットとして　一時的に記録
+        //画面を　スクリーンショットとして　一時的に記録（PC とエディタでは相対パスが persistentDataPath を指さないので絶対パス）
+#if UNITY_EDITOR || UNITY_STANDALONE
+        Application.CaptureScreenshot(filePath);
+#else
         Application.CaptureScreenshot("GameSS/" + fileName);
+#endif
 
         Debug.Log("Start Caputure Screen Shot ===== file path ========== " + filePath);
 

@@ -5,8 +5,8 @@ using UnityEngine.Events;
 public class ToARModeButton : GameUIButton
 {
 	/// <summary>
-	/// Toggles between Normal and AR, and any other mode is ignored. The camera is played in both
-	/// directions.
+	/// Toggles between Normal and AR, and any other mode is ignored. The camera plays in AR and is
+	/// paused back in Normal.
 	/// </summary>
 	public override void OnPush()
 	{
@@ -21,7 +21,7 @@ public class ToARModeButton : GameUIButton
 		if (ModeManager.BGMode == BGMode.AR)
 		{
 			ModeManager.ChangeMode(BGMode.Normal);
-			WebCameraController.Play();
+			WebCameraController.Pause();
 		}
 	}
 }

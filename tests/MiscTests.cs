@@ -116,15 +116,34 @@ resume
     }
 
     [Fact]
-    public void HouseAdWithoutAnAnswerStaysHidden()
+    public void HouseAdWithoutAnAnswerOrWithoutItsImageStaysHidden()
     {
-        using (var run = new HostRun())
+        // A server that answers the ad info with an image link that is not found.
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var server = System.Threading.Tasks.Task.Run(() =>
         {
-            string o = run.Play(Scripts.FirstRun + "tap OuPushHelpButton\ntap ViewPop\nscreen\n",
-                env: new Dictionary<string, string> { ["HTTP_PROXY"] = "http://127.0.0.1:" + FreePort() });
-            Assert.Contains("ViewPop [sprite", o);
-            Assert.DoesNotContain("HouseAdPop", o);
-        }
+            for (int i = 0; i < 2; i++)
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (NetworkStream stream = client.GetStream())
+                {
+                    bool info = new StreamReader(stream).ReadLine().Contains("adinfo");
+                    string body = info ? "http://ads.example/none.png,https://store.example/house-ad" : "";
+                    byte[] answer = System.Text.Encoding.ASCII.GetBytes((info ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found")
+                        + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+                    stream.Write(answer, 0, answer.Length);
+                }
+        });
+        foreach (int port in new[] { FreePort(), ((IPEndPoint)listener.LocalEndpoint).Port })
+            using (var run = new HostRun())
+            {
+                string o = run.Play(Scripts.FirstRun + "tap OuPushHelpButton\ntap ViewPop\nscreen\n",
+                    env: new Dictionary<string, string> { ["HTTP_PROXY"] = "http://127.0.0.1:" + port });
+                Assert.Contains("ViewPop [sprite", o);
+                Assert.DoesNotContain("HouseAdPop", o);
+            }
+        Assert.True(server.Wait(5000));
+        listener.Stop();
     }
 
     [Fact]
