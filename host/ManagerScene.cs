@@ -1,5 +1,5 @@
 // The Manager scene (build index 1): the managers, their inspector values and data assets, the ad objects and the
-// opening's serif lines with their inspector-wired events. Roots are made in the order Awake must run (JOBS.md §1.4):
+// opening's serif lines with their inspector-wired events. Roots are made in the order Awake must run:
 // GameManager and GameData wake before every manager that reads them.
 using System.Collections.Generic;
 using UnityEngine;
@@ -90,7 +90,7 @@ public static class ManagerScene
 	}
 
 	/// <summary>
-	/// The opening (JOBS.md §2.O). Each tap of the serif frame shows the next line and runs its event.
+	/// The opening. Each tap of the serif frame shows the next line and runs its event.
 	/// The draw step keeps the tap listener (ForOnceSerifMode, not HideSerifArea, which would drop it), so the tap
 	/// after the born cat's first line moves on; the last line's ShowTutorialUI hides the serif area, which runs
 	/// GachaMacshine.CallUI → OpeningManager.OnGetCharacter, then opens the book whose closing ends the tutorial.

@@ -1,7 +1,8 @@
 // The UI scene (build index 2): what its scene file holds. A Canvas with UI, seen by a camera that carries
 // RenderingControl; every GameUI screen is active at load with its content under a GameUIBase child "Base"
 // (hidden unless the game shows it itself). Hierarchy order is draw order, so pop-ups, the evolution white-out
-// and the fade come last. Screens of this half are in UIScene.A.cs, the others in UIScene.B.cs.
+// and the fade come last. The title and room menus are in UIScene.TitleAndRoomMenus.cs, the cat screens (rooms,
+// cases, gacha, shop, outside, login bonus, library, info) in UIScene.CatScreens.cs.
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -28,7 +29,7 @@ public static partial class UIScene
 		RoomShop(c);
 		BottomMoney(c);
 		ARMode(c);
-		BuildB(c);
+		CatScreens(c);
 		Opening(c);
 		SerifArea(c);
 		AdSerifArea(c);

@@ -12,64 +12,64 @@ public static partial class UIScene
 	/// <summary>The slot counts: GameManager's 部屋の数 and ストックの数 (set by ManagerScene).</summary>
 	public const int RoomCount = ManagerScene.RoomCount, StockCount = ManagerScene.StockCount;
 
-	static void BuildB(Transform canvas)
+	static void CatScreens(Transform canvas)
 	{
-		RoomSelectB(canvas);
-		ByeRoomB(canvas);
-		ByeStockB(canvas);
-		StockSelectB(canvas);
-		GachaB(canvas);
-		PetShopB(canvas);
-		OutSideB(canvas);
-		LoginBonusB(canvas);
-		LibraryB(canvas);
-		CharacterInfoB(canvas);
+		RoomSelect(canvas);
+		ByeRoom(canvas);
+		ByeStock(canvas);
+		StockSelect(canvas);
+		Gacha(canvas);
+		PetShop(canvas);
+		OutSide(canvas);
+		LoginBonus(canvas);
+		Library(canvas);
+		CharacterInfo(canvas);
 	}
 
 	// 部屋選択
-	static void RoomSelectB(Transform canvas)
+	static void RoomSelect(Transform canvas)
 	{
 		var ui = Panel<RoomSelectUI>(canvas, out var bas);
-		RoomSlotsB<SelectRoom>(bas);
+		RoomSlots<SelectRoom>(bas);
 		B.Set(ui, "nowRoomPlate", B.Img("NowRoomPlate", bas));
 		B.Set(ui, "rentalToRoomButton", B.Wire("OnPushRentalRoomButton", bas, ui, "OnPushRentalRoomButton"));
 		B.Set(ui, "backToMainRoomButton", B.Wire("OnReturnRoom", bas, ui, "OnReturnRoom"));
 		var now = B.New<NowOnRoom>("NowOnRoom", bas);
 		var back = B.Wire("OnReturnRoom", now.transform, now, "OnReturnRoom");
 		B.Set(now, "catImage", B.Img("CatImage", back.transform));
-		WindowB<RentalRoomCofirmationWindow>(bas);
+		Window<RentalRoomCofirmationWindow>(bas);
 	}
 
 	// お別れする部屋の選択（入れ替え・ボーナスアイテムの送り先）
-	static void ByeRoomB(Transform canvas)
+	static void ByeRoom(Transform canvas)
 	{
 		var ui = Panel<ByeCharacterOnRoomUI>(canvas, out var bas);
 		B.Set(ui, "titleText", B.Label("TitleText", bas));
-		RoomSlotsB<ByeSelectRoom>(bas);
+		RoomSlots<ByeSelectRoom>(bas);
 		B.Set(ui, "nowOnRoomPlate", B.Img("NowOnRoomPlate", bas));
 		B.Wire("OnPushReturnButton", bas, ui, "OnPushReturnButton");
 	}
 
 	// お別れするケースの選択
-	static void ByeStockB(Transform canvas)
+	static void ByeStock(Transform canvas)
 	{
 		var ui = Panel<ByeCharacterOnStockUI>(canvas, out var bas);
-		StockSlotsB<ByeSelectStock>(bas);
+		StockSlots<ByeSelectStock>(bas);
 		B.Wire("OnPushReturnButton", bas, ui, "OnPushReturnButton");
 	}
 
 	// ケース
-	static void StockSelectB(Transform canvas)
+	static void StockSelect(Transform canvas)
 	{
 		var ui = Panel<StockSelectUI>(canvas, out var bas);
-		StockSlotsB<StockSelect>(bas);
+		StockSlots<StockSelect>(bas);
 		B.Set(ui, "rentalToStockButton", B.Wire("OnPushRentalStockButton", bas, ui, "OnPushRentalStockButton"));
 		B.Wire("OnPushReturnButton", bas, ui, "OnPushReturnButton");
-		B.Set(ui, "comfirmationWindow", WindowB<RentalStockComfirmaitonWindow>(bas));
+		B.Set(ui, "comfirmationWindow", Window<RentalStockComfirmaitonWindow>(bas));
 	}
 
 	// ガチャ
-	static void GachaB(Transform canvas)
+	static void Gacha(Transform canvas)
 	{
 		var ui = Panel<GachaUI>(canvas, out var bas);
 		B.Wire("OnPushReturnButton", bas, ui, "OnPushReturnButton");
@@ -78,7 +78,7 @@ public static partial class UIScene
 		B.Set(ui, "ForRoomButton", B.Wire("OnPushCarryHomeButton", buttons, ui, "OnPushCarryHomeButton"));
 		B.Set(ui, "ForStockButton", B.Wire("OnPushStockButton", buttons, ui, "OnPushStockButton"));
 		B.Set(ui, "ForPetShop", B.Wire("OnPushReturnCharacterButton", buttons, ui, "OnPushReturnCharacterButton"));
-		B.Set(ui, "comfirmationWindow", WindowB<PlayGachaComfirmationWindow>(bas));
+		B.Set(ui, "comfirmationWindow", Window<PlayGachaComfirmationWindow>(bas));
 		// The draw's flash and light ball: outside Base, so Current is set at load.
 		var effect = B.New<GetCharacterEffect>("GetCharacterEffect", ui.transform);
 		var flush = B.New<Image>("Flush", effect.transform);
@@ -86,12 +86,12 @@ public static partial class UIScene
 		B.Set(effect, "flush", AlphaTween(flush, Color.white, 0.3f, 0f, 1f));
 		flush.enabled = false;
 		var lightBall = B.New<ParticleSystem>("LightBall", effect.transform);
-		lightBall.playOnAwake = false;   // not playing until a draw (OWNTYPES.md)
+		lightBall.playOnAwake = false;   // not playing until a draw
 		B.Set(effect, "lightBall", lightBall);
 	}
 
 	// ペットショップ
-	static void PetShopB(Transform canvas)
+	static void PetShop(Transform canvas)
 	{
 		var ui = Panel<PetShopUI>(canvas, out var bas);
 		B.Wire("OnPushGoToGachaButton", bas, ui, "OnPushGoToGachaButton");
@@ -100,7 +100,7 @@ public static partial class UIScene
 	}
 
 	// 外（ミニゲーム）: the ad book tap (OutSide.OnTapAdBook) is on the stage, in the MainRoom scene.
-	static void OutSideB(Transform canvas)
+	static void OutSide(Transform canvas)
 	{
 		var ui = Panel<OutSideUI>(canvas, out var bas);
 		var fever = B.New<FeverTimeUI>("FeverTimeUI", bas, false);
@@ -109,7 +109,7 @@ public static partial class UIScene
 	}
 
 	// ログインボーナス: a card of ten stamps (money, food, toy in turn); the saved count wraps 9→0.
-	static void LoginBonusB(Transform canvas)
+	static void LoginBonus(Transform canvas)
 	{
 		var ui = Panel<LoginBonusUI>(canvas, out var bas);
 		var card = B.New<LoginBonusCard>("LoginBonusCard", bas);
@@ -145,18 +145,18 @@ public static partial class UIScene
 			icon.color = Color.clear;
 			var iconAnime = B.Add<Animation>(icon.gameObject);
 			B.Clip(iconAnime, "GetIconAnimation", 0.5f, (0.5f, "OnFinishExcute"));
-			// (issue #14 tests) The clip inks the stamp white; the stand-in clip has no curves, so its end does it.
+			// The clip inks the stamp white; the stand-in clip has no curves, so its end does it.
 			var inked = new UnityEvent();
 			inked.AddPersistentListener(() => icon.color = Color.white);
 			B.Set(B.Add<AnimationEventTrigger>(icon.gameObject), "onFinish", inked);
 			B.Set(item, "getIconAnime", iconAnime);
 		}
 		// Bound at run time by the stamp that finished (BonusItem.OnFinishGetIconAnime).
-		B.Set(ui, "okButton", ButtonB("LoginBonusOkButton", bas, false));
+		B.Set(ui, "okButton", PlainButton("LoginBonusOkButton", bas, false));
 	}
 
 	// 図鑑: one group per cat of the data, one button per stage; LibraryButton binds its own click in Start.
-	static void LibraryB(Transform canvas)
+	static void Library(Transform canvas)
 	{
 		var ui = Panel<LibraryUI>(canvas, out var bas);
 		var list = B.Go("LibraryList", bas).transform;
@@ -170,7 +170,7 @@ public static partial class UIScene
 			B.Set(group, "namePlate", B.Label("NamePlate", group.transform, id.EnumToString()));
 			foreach (var growth in new[] { Growth.baby, Growth.child, Growth.adult })
 			{
-				var button = ButtonB("Library_" + id + "_" + growth, group.transform);
+				var button = PlainButton("Library_" + id + "_" + growth, group.transform);
 				var libraryButton = B.Add<LibraryButton>(button.gameObject);
 				var character = B.New<LibraryCharacter>("LibraryCharacter", button.transform);
 				B.Set(character, "imageList", new List<Image> { B.Img("Image", character.transform) });
@@ -187,7 +187,7 @@ public static partial class UIScene
 	}
 
 	// キャラクター情報: no close method exists, so the close button calls SetActiveUI(false).
-	static void CharacterInfoB(Transform canvas)
+	static void CharacterInfo(Transform canvas)
 	{
 		var ui = Panel<CharacterInfoUI>(canvas, out var bas);
 		B.Set(ui, "characterContainer", B.Go("CharacterContainer", bas).transform);
@@ -201,7 +201,7 @@ public static partial class UIScene
 	// ---- helpers ----
 
 	/// <summary>Rooms named SelectRoom_n; the room picture is the Button (both classes read it from roomImage).</summary>
-	static void RoomSlotsB<T>(Transform parent) where T : MonoBehaviour
+	static void RoomSlots<T>(Transform parent) where T : MonoBehaviour
 	{
 		var locked = B.Sprite("RoomLocked");
 		var released = B.Sprite("RoomReleased");
@@ -217,7 +217,7 @@ public static partial class UIScene
 	}
 
 	/// <summary>Cases named StockContainerN: the icon button (StockIconFrame) and the info button (StockInfoFrame) both select.</summary>
-	static void StockSlotsB<T>(Transform parent) where T : MonoBehaviour
+	static void StockSlots<T>(Transform parent) where T : MonoBehaviour
 	{
 		for (int i = 0; i < StockCount; i++)
 		{
@@ -234,7 +234,7 @@ public static partial class UIScene
 	}
 
 	/// <summary>A hidden yes/no window named after its class.</summary>
-	static T WindowB<T>(Transform parent) where T : ConfirmationWindow
+	static T Window<T>(Transform parent) where T : ConfirmationWindow
 	{
 		var window = B.New<T>(typeof(T).Name, parent, false);
 		B.Add<Image>(window.gameObject);
@@ -245,7 +245,7 @@ public static partial class UIScene
 	}
 
 	/// <summary>A button whose listeners the code adds itself.</summary>
-	static Button ButtonB(string name, Transform parent, bool active = true)
+	static Button PlainButton(string name, Transform parent, bool active = true)
 	{
 		return B.Add<Button>(B.Img(name, parent, active).gameObject);
 	}
