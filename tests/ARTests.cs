@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 using static Scripts;
 
-/// <summary>Issue #15: AR mode, capture and share, hiding the UI and sliding the menu.</summary>
+/// <summary>AR mode, capture and share, hiding the UI and sliding the menu.</summary>
 public class ARTests
 {
     [Fact]

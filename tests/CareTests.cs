@@ -4,7 +4,7 @@ using Xunit;
 using static Scripts;
 
 /// <summary>
-/// Main-room care (issue #7) and the lines cats say (issue #4), played from the host on the tutorial cat まなみ (room 0).
+/// Main-room care and the lines cats say, played from the host on the tutorial cat まなみ (room 0).
 /// </summary>
 public class CareTests
 {

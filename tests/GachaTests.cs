@@ -2,7 +2,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The gacha (issue #11). Seed 3: the tutorial cat まなみ in room 0 (the only room), then draws めぐ, はるか.
+/// The gacha. Seed 3: the tutorial cat まなみ in room 0 (the only room), then draws めぐ, はるか.
 /// </summary>
 public class GachaTests
 {

@@ -5,7 +5,7 @@ using Xunit;
 using static Scripts;
 
 /// <summary>
-/// Growth and evolution, the library and character info (issue #8), played from the host on the tutorial cat まなみ.
+/// Growth and evolution, the library and character info, played from the host on the tutorial cat まなみ.
 /// </summary>
 public class GrowthTests
 {

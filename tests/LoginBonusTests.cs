@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Scripts;
 
-/// <summary>Issue #14: the login bonus card on a new day, its stamp and its reward.</summary>
+/// <summary>The login bonus card on a new day, its stamp and its reward.</summary>
 public class LoginBonusTests
 {
     const string Arrive = "wait 6\ntap OnTapStart\n";

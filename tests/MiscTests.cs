@@ -7,7 +7,7 @@ using System.Net.Sockets;
 using Xunit;
 using static Scripts;
 
-/// <summary>Issue #16: the help book, the contact mail and store links, sounds, the ads and the debug panel.</summary>
+/// <summary>The help book, the contact mail and store links, sounds, the ads and the debug panel.</summary>
 public class MiscTests
 {
     [Fact]

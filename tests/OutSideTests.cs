@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Scripts;
 
-/// <summary>Issue #13: the outside mini-game — cats, coins, and fever through the movie ad.</summary>
+/// <summary>The outside mini-game — cats, coins, and fever through the movie ad.</summary>
 public class OutSideTests
 {
     const string GoOut = Scripts.FirstRun + "tap OnPushGoToOutSideButton\n";

@@ -1,7 +1,7 @@
 using Xunit;
 using static Scripts;
 
-/// <summary>Issue #9: room select and visiting a room, renting a room, saying goodbye to a cat.</summary>
+/// <summary>Room select and visiting a room, renting a room, saying goodbye to a cat.</summary>
 public class RoomTests
 {
     /// <summary>After FirstRunWithMoney: rent room 1, the empty room offers the gacha, the drawn cat (めぐ with seed 3)

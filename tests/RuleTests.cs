@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Rules the jobs rest on, called directly where no scene is needed.
+/// Rules the game rests on, called directly where no scene is needed.
 /// </summary>
 public class RuleTests
 {

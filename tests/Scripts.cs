@@ -3,7 +3,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Command scripts the job tests share (the first run of a new player, up to the cat in room 0; a later start),
+/// Command scripts the tests share (the first run of a new player, up to the cat in room 0; a later start),
 /// and the cutting of the host's output into the part a step printed.
 /// </summary>
 public static class Scripts

@@ -1,7 +1,7 @@
 using Xunit;
 using static Scripts;
 
-/// <summary>Issue #10: the pet shop, and buying food, toys and bottles in the room shop.</summary>
+/// <summary>The pet shop, and buying food, toys and bottles in the room shop.</summary>
 public class ShopTests
 {
     [Fact]

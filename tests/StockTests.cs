@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// The cases (issue #12), seeded as in GachaTests: the draw puts めぐ in case 0.
+/// The cases, seeded as in GachaTests: the draw puts めぐ in case 0.
 /// </summary>
 public class StockTests
 {
