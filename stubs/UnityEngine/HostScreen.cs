@@ -1,5 +1,5 @@
-// Host-only, not Unity's: EngineHost.DumpScreen prints what the UI shows, as text (the other part of EngineHost is
-// engine-core's). Each active Canvas that has no Canvas above it is listed with every active object under it,
+// Host-only, not Unity's: EngineHost.DumpScreen prints what the UI shows, as text (the rest of EngineHost is in
+// EngineHost.cs). Each active Canvas that has no Canvas above it is listed with every active object under it,
 // two spaces of indent per depth, one line each: name, then ` "text"` for a Text, ` [sprite:<name>]` for an Image
 // with a sprite (not for a fully transparent one, which shows nothing), ` fill=0.42` for an Image not full (a disabled Text or Image shows nothing), ` (off)` for a Selectable that is not interactable or is disabled, ` (playing)` for a playing ParticleSystem.
 using System.Globalization;

@@ -3,7 +3,7 @@
 // by the host with the host-only AddPersistentListener. As in Unity, RemoveListener/RemoveAllListeners leave
 // persistent listeners alone, and Invoke calls the persistent ones first, then the runtime ones.
 //
-// For engine-core's Instantiate (copy and retarget): UnityEventBase keeps
+// For Object.Instantiate's copy (Clone.cs: copy and retarget): UnityEventBase keeps
 //   internal List<PersistentCall> persistentCalls;   each PersistentCall has
 //   internal Object target;  internal MethodInfo method;  internal object arg;  internal Delegate call (see below)
 // A call is invoked as method.Invoke(target, method has a parameter ? [arg] : []). When built from a delegate,
