@@ -56,7 +56,7 @@ screen
 tap YesButton
 wait 4
 screen
-", 3);
+", GachaTests.Seed);
             string offer = After(output, "SelectRoom_1/OnSelectRoom");
             Assert.Contains("部屋に誰も居ません…。\\nガチャをしにいきますか？", offer);
             Assert.Contains("music: gacha_BGM_01", offer);
@@ -69,7 +69,7 @@ screen
             Assert.DoesNotContain("RoomSelectUI\n    Base", visited);
             Assert.Contains("NowOnRoomNo\tint\t0", run.Prefs);
 
-            string second = run.Play("wait 6\ntap OnTapStart\nwait 4\nscreen\n", 3);
+            string second = run.Play("wait 6\ntap OnTapStart\nwait 4\nscreen\n", GachaTests.Seed);
             Assert.Contains("NamePlate \"まなみ\"", second);
             Assert.DoesNotContain("Exception", output + second);
         }
@@ -122,7 +122,7 @@ screen
     {
         using (var run = new HostRun())
         {
-            string output = run.Play(Scripts.FirstRunWithMoney + SecondCat + Goodbye + "tap YesButton\n", 3);
+            string output = run.Play(Scripts.FirstRunWithMoney + SecondCat + Goodbye + "tap YesButton\n", GachaTests.Seed);
             string bye = After(output, "> tap GoodByeButton");
             Assert.Contains("SerifText \"[baby/normal/bye] タマ、おわかれにゃ（めぐ）\"", bye);
             Assert.Contains("めぐとお別れします。\\nよろしいですか？", After(bye, "> tap OnPushTextFrame"));
@@ -153,7 +153,7 @@ wait 4
 tap RoomSelectUI/Base/OnReturnRoom
 wait 4
 screen
-", 3);
+", GachaTests.Seed);
             Assert.Contains("> tap GoodByeButton\ntap: GoodByeButton is not interactable", output);
             Assert.Contains("tap: RoomSelectUI/Base/OnReturnRoom is not interactable", output);
             // Back in the empty room 1 through the cat icon; the room list's back button is on but refuses.
