@@ -91,15 +91,13 @@ public class OutSide : StageBase, INotify<MiniGameMode>
             return;
 
         // Uses strictly greater, so being exactly at the limit still allows the car.
-        bool Mumber = CatPool.ActiveCount() > GameManager.NormalCatParameter.最大数;
+        bool tooManyCats = CatPool.ActiveCount() > GameManager.NormalCatParameter.最大数;
 
-        if (Mumber)
+        if (tooManyCats)
             return;
 
         // Range(0, 3) returns 0, 1 or 2, so the car plays on about one tick in three.
-        int num = Random.Range(0, 3);
-
-        if (num != 1)
+        if (Random.Range(0, 3) != 1)
             return;
 
         AdCar.Play();
