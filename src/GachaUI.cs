@@ -254,13 +254,13 @@ public class GachaUI : GameUI, INotify<GameMode>
                 presentItem = null;
 			}
 
-		void AskGoToRoom(int _roonNo, CharacterID _id)
+		void AskGoToRoom(int _roomNo, CharacterID _id)
 			{
 				string name = _id.EnumToString();
-				string Text = name + "を部屋に送りました。\n部屋に移動しますか？";
+				string text = name + "を部屋に送りました。\n部屋に移動しますか？";
 				InfomationWindow.ShowWindow(WindowMode.choose);
-				InfomationWindow.SetText(Text);
-				InfomationWindow.AddOnPushYesButtonAction(() => GoToRoom(_roonNo));
+				InfomationWindow.SetText(text);
+				InfomationWindow.AddOnPushYesButtonAction(() => GoToRoom(_roomNo));
 				InfomationWindow.AddOnPushNoButtonAction(() =>
 					{
 						StartCoroutine(this.DelayMethod(ReturnToGacha, 0.1f));
@@ -307,9 +307,9 @@ public class GachaUI : GameUI, INotify<GameMode>
 		void AskGoToStock(CharacterID _id)
 			{
 				string name = _id.EnumToString();
-				string Text = name + "をケースに預けました。\nケースを見に行きますか？";
+				string text = name + "をケースに預けました。\nケースを見に行きますか？";
 				InfomationWindow.ShowWindow(WindowMode.choose);
-				InfomationWindow.SetText(Text);
+				InfomationWindow.SetText(text);
 				InfomationWindow.AddOnPushYesButtonAction(GoToStock);
 				InfomationWindow.AddOnPushNoButtonAction(() => StartCoroutine(this.DelayMethod(ReturnToGacha, 0.1f)));
 			}
