@@ -16,7 +16,7 @@ public class FeverTimeUI : MonoBehaviour , IUpdatable
 	{
 		timeText = GetComponentInChildren<Text>(true);
 		// TimerType.once makes the timer finish a single time instead of repeating.
-		timer = new Timer((System.Action)null, OnFinishTimer);
+		timer = new Timer(null, OnFinishTimer);
 		timer.ChangeTimerType(TimerType.once);
 	}
 
