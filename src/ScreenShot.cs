@@ -38,9 +38,9 @@ public class ScreenShot : MonoBehaviour
     {
         // The name has minute precision only (24-hour clock), so two captures in the same minute
         // without a given name use the same file.
-        var dataString = DateTime.Now.ToString("yyyyMMddHHmm");
+        var dateString = DateTime.Now.ToString("yyyyMMddHHmm");
 
-        return PublicMethod.StringBuild(dataString, "_", ".png");
+        return PublicMethod.StringBuild(dateString, "_", ".png");
     }
 
     /// <summary>
