@@ -60,8 +60,8 @@ public class MailForm : MonoBehaviour
     public void OpenMailer()
     {
         // The address itself is not escaped, only the subject and the body.
-        string bodyx = PublicMethod.StringBuild("mailto:", mailAdress, "?subject=", subjectText, "&body=", bodyText);
-        Application.OpenURL(bodyx);
+        string mailtoUrl = PublicMethod.StringBuild("mailto:", mailAdress, "?subject=", subjectText, "&body=", bodyText);
+        Application.OpenURL(mailtoUrl);
     }
     
 }//MailForm
