@@ -26,13 +26,13 @@ public class ProbabilityCalculator
         float random = Random.Range(0f, total);
 
         // 索敵
-        foreach (var dic in _target)
+        foreach (var entry in _target)
         {
-            random -= dic.Value;
+            random -= entry.Value;
 
             if (random < 0f)
             {
-                return dic.Key;
+                return entry.Key;
             }
         }
 
