@@ -60,7 +60,7 @@ public class Social : MonoBehaviour
     {
         string str = string.Empty;
         // The high score is read but not put into either message.
-        string _score = PlayerPrefs.GetInt("HighScore", 0).ToString();
+        string score = PlayerPrefs.GetInt("HighScore", 0).ToString();
 
         // Any language other than Japanese gets the English text.
         if (Singleton<CentralManager>.Instance.languageType == ElsaRel.LanguageType.Japanese)
