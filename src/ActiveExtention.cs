@@ -14,7 +14,7 @@ public static class ActiveExtention
     //버튼 활성 처리
     public static void ButtonOn(this Button _this)
     {
-        // This only disables the Button script; the Image and other graphics stay visible.
+        // This only switches the Button script; the Image and other graphics stay visible.
         _this.enabled = true;
     }
 
@@ -536,7 +536,6 @@ public static class ActiveExtention
         Type type = _this.GetType();
         PropertyInfo prop = type.GetProperty("enabled", typeof(bool));
         if (prop == null) return true;
-        bool result = (bool)prop.GetValue(_this, null);
         return (bool)prop.GetValue(_this, null);
     }
 
