@@ -7,7 +7,7 @@ using UnityEngine;
 public class BottomButtonsUI : GameUI
 {
     //---Variables------------------------------------------
-    private uTools.uTweenPosition tweepPosition;                    // スライダーのツイーンコンポーネント
+    private uTools.uTweenPosition tweenPosition;                    // スライダーのツイーンコンポーネント
     [SerializeField] private UnityEngine.UI.Image sliderButton;     // スライダーの隠すボタン
 
     /// <summary>
@@ -24,7 +24,7 @@ public class BottomButtonsUI : GameUI
 
         // The true argument includes inactive children, so the tween is found even if its object
         // starts disabled.
-        tweepPosition = GetComponentInChildren<uTools.uTweenPosition>(true);
+        tweenPosition = GetComponentInChildren<uTools.uTweenPosition>(true);
     }
 
 
@@ -114,7 +114,7 @@ public class BottomButtonsUI : GameUI
     {
         // Clears finish callbacks left on the tween so that none from an earlier slide fire when
         // this one ends.
-        tweepPosition.onFinished.RemoveAllListeners();
+        tweenPosition.onFinished.RemoveAllListeners();
 
         // The flag flips on every press, so two presses return to the starting state. The slider
         // button is mirrored on X (-1) while hidden so that it faces the other way.
@@ -122,14 +122,14 @@ public class BottomButtonsUI : GameUI
         {
             // 表示
             sliderButton.transform.localScale = Vector3.one;
-            tweepPosition.PlayReverse();
+            tweenPosition.PlayReverse();
             isSlided = false;
         }
         else
         {
             // 隠す
             sliderButton.transform.localScale = new Vector3(-1, 1, 1);
-            tweepPosition.PlayForward();
+            tweenPosition.PlayForward();
             isSlided = true;
         }
     }
