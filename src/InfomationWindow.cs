@@ -26,7 +26,7 @@ public class InfomationWindow : GameUI {
 		Current = this;
 		Initialize ();
 		// Assigned with = rather than +=, so this handler replaces any listeners added before.
-		windowMode.action = (UnityAction<WindowMode>)OnChangeWindowMode ;
+		windowMode.action = OnChangeWindowMode ;
 	}
 
 	// 基本的にモードの情報を入力してSetTextで文章を入れて表示
