@@ -14,16 +14,16 @@ public class LeftSideButtons : MonoBehaviour, IBGModeable
 
 	public void OnChangeMode(BGMode _mode)
 	{
-		OnChangeBackGroudMode();
+		OnChangeBackGroundMode();
 	}
 
 	/// <summary>
 	/// Shot mode leaves the buttons as they are.
 	/// </summary>
-	private void OnChangeBackGroudMode()
+	private void OnChangeBackGroundMode()
 	{
 		if (ModeManager.BGMode == BGMode.Normal) SwitchToNormalModeButton();
-		if (ModeManager.BGMode == BGMode.AR) SwtichToARModeButton();
+		if (ModeManager.BGMode == BGMode.AR) SwitchToARModeButton();
 	}
 
 	/// <summary>
@@ -39,7 +39,7 @@ public class LeftSideButtons : MonoBehaviour, IBGModeable
 	/// <summary>
 	/// AR mode hides the AR button and shows the return and reshoot buttons.
 	/// </summary>
-	public void SwtichToARModeButton()
+	public void SwitchToARModeButton()
 	{
 		arModeButton.gameObject.SetActive(false);
 		normalModeButton.gameObject.SetActive(true);
