@@ -590,12 +590,12 @@ public static class MyExtention
         // Each comma item that fails to parse becomes 0 and keeps its position. An empty value
         // produces a one-element array.
         var strs = (Replace(_this.SelectNodes(tag)[0].InnerText).Split(','));
-        var text = new decimal[strs.Length];
+        var values = new decimal[strs.Length];
         for (var index = 0; index < strs.Length; index++)
         {
-            decimal.TryParse(strs[index], out text[index]);
+            decimal.TryParse(strs[index], out values[index]);
         }
-        return text;
+        return values;
     }
     
     /// <summary>
@@ -606,12 +606,12 @@ public static class MyExtention
     public static float[] SingleParses(this XmlDocument _this, string tag)
     {
         var strs = (Replace(_this.SelectNodes(tag)[0].InnerText).Split(','));
-        var text = new float[strs.Length];
+        var values = new float[strs.Length];
         for (var index = 0; index < strs.Length; index++)
         {
-            float.TryParse(strs[index], out text[index]);
+            float.TryParse(strs[index], out values[index]);
         }
-        return text;
+        return values;
     }
 
     /// <summary>
@@ -622,12 +622,12 @@ public static class MyExtention
     public static int[] IntParses(this XmlDocument _this, string tag)
     {
         var strs = (Replace(_this.SelectNodes(tag)[0].InnerText).Split(','));
-        var text = new int[strs.Length];
+        var values = new int[strs.Length];
         for (var index = 0; index < strs.Length; index++)
         {
-            int.TryParse(strs[index], out text[index]);
+            int.TryParse(strs[index], out values[index]);
         }
-        return text;
+        return values;
     }
 
     /// <summary>
