@@ -100,8 +100,8 @@ public class PublicMethod
             diff = Time.timeSinceLevelLoad - starttime;
             // Time.timeSinceLevelLoad resets when a level loads; Lerp clamps the last step to its
             // end value.
-            float aplpha = Mathf.Lerp(min, max, diff / interval);
-            sprite.SetColor(aplpha);
+            float alpha = Mathf.Lerp(min, max, diff / interval);
+            sprite.SetColor(alpha);
             yield return null; //一フレーム待つ
         }
 
