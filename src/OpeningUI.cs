@@ -59,14 +59,14 @@ public class OpeningUI : GameUI
 	private void GameStart()
 	{
 		bool _registsName = SaveData.RegistsPlayerName();
-		bool _playOpening = SaveData.IsPlayedOpening();
+		bool _isPlayedOpening = SaveData.IsPlayedOpening();
 		// With a saved name and an unplayed opening, the opening starts. Without a name, name
 		// entry is shown first.
-		if (_registsName == true && _playOpening == false)
+		if (_registsName == true && _isPlayedOpening == false)
 		{
 			OpeningManager.Current.StartOpening();
 		}
-		else if (_registsName == false && _playOpening == false)
+		else if (_registsName == false && _isPlayedOpening == false)
 		{
 			NameSetting.gameObject.SetActive(true);
 		}
