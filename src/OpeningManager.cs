@@ -228,7 +228,7 @@ public class OpeningManager : MonoBehaviour
         UI.UiFade.SetOnFinishReverse(()=> 
         {
             // Resets the tutorial book page for the next time it is opened.
-            TutorialUI.SetPgaeNo(0);
+            TutorialUI.SetPageNo(0);
         });
 
         UI.UiFade.FadeStart();

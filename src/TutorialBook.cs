@@ -43,7 +43,7 @@ public class TutorialBook : MonoBehaviour {
 		pageList[ nowPageNo ].SetActive( false );
 		pageList[ newPageNo ].SetActive( true );
 		nowPageNo = newPageNo;
-		TutorialUI.SetPgaeNo( newPageNo );
+		TutorialUI.SetPageNo( newPageNo );
 	}
 
 	// ページをリセットする.

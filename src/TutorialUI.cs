@@ -58,7 +58,7 @@ public class TutorialUI : GameUI {
 		_book.Show ();
 		_book.transform.SetSiblingIndex (2);
 		// Every book change starts again at page 0.
-		SetPgaeNo (0);
+		SetPageNo (0);
 	}
 
 	public static void SetBook (int _bookNo)
@@ -74,7 +74,7 @@ public class TutorialUI : GameUI {
 		NowShowingBook = nextBook;
 		nextBook.Show ();
 		nextBook.transform.SetSiblingIndex (2);
-		SetPgaeNo (0);
+		SetPageNo (0);
 	}
 
 	public static void HideTutorial ()
@@ -88,7 +88,7 @@ public class TutorialUI : GameUI {
 		Current.SetActiveUI (false);
 	}
 
-	public static void SetPgaeNo (int _pageNo)
+	public static void SetPageNo (int _pageNo)
 	{
 		nowShowingBookPageNo.Value = _pageNo;
 	}
