@@ -131,18 +131,18 @@ public static class MyExtention
     {
         // A miss returns 0, the same as a hit on the first element; callers cannot tell the two
         // apart.
-        var num = 0;
+        var index = 0;
 
         for (int i = 0; i < _this.Count; i++)
         {
             if (_name == _this[i].name)
             {
                 // Keeps overwriting, so with duplicate names the last matching index is returned.
-                num = i;
+                index = i;
             }
         }
 
-        return num;
+        return index;
     }
 
     /// <summary>
