@@ -10,9 +10,9 @@ public static class ColorExtention
     public static void SetColor(this SpriteRenderer _this, float arg_alpha)
     {
         // Color is a struct, so it has to be copied, changed and written back.
-        Color alpha = _this.color;
-        alpha.a = arg_alpha;
-        _this.color = alpha;
+        Color color = _this.color;
+        color.a = arg_alpha;
+        _this.color = color;
     }
 
     public static void SetColor(this SpriteRenderer _this, int _r, int _g, int _b)
