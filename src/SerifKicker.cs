@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds no members and is not used in the code shown here.
+/// Holds no members and is not used.
 /// </summary>
 public class SerifKicker {
 
