@@ -31,7 +31,6 @@ public class AgePlate : MonoBehaviour,INotify<int>
         // Held to 0..999: a future start date shows 0 and no more than three digits appear.
         days = Mathf.Clamp(days, 0, 999);
         // For 5 days this gives "(5日目)".
-        string text = PublicMethod.StringBuild("(", days, "日目)");
-        ageText.text = text;     
+        ageText.text = PublicMethod.StringBuild("(", days, "日目)");
     }
 }

@@ -39,15 +39,13 @@ public class CharacterInfoCatIcon : MonoBehaviour, INotify<int>
 	
 	public void OnChange(int _notified)
 	{
-		var _nowRoom = _notified;
-		var _id = RoomInfoManager.GetCharacterIDOnStaying(_nowRoom);
+		var _id = RoomInfoManager.GetCharacterIDOnStaying(_notified);
 		
 		// An empty room keeps the previous icon.
 		if (_id == CharacterID.none)
 		{
 			return;
 		}
-		var _sprite = GameData.GetCatIconSprite(_id);
-		button.image.sprite = _sprite;
+		button.image.sprite = GameData.GetCatIconSprite(_id);
 	}
 }

@@ -32,8 +32,7 @@ public class PetShopUI : GameUI
 		// that has one.
 		if (MainRoom.NowRoomStayCharacter == null)
 		{
-			int _drewRoomNo = RoomInfoManager.GetStayCharacterRoomNo();
-			MainRoom.ChangeRoomInfo(_drewRoomNo);
+			MainRoom.ChangeRoomInfo(RoomInfoManager.GetStayCharacterRoomNo());
 		}
 	}
 
