@@ -19,9 +19,9 @@ public class NameSetting : MonoBehaviour
 			return;
 		}
 		
-		string _mailText = inputField.text + "で登録します。\nよろしいですか？";
+		string _confirmText = inputField.text + "で登録します。\nよろしいですか？";
 		InfomationWindow.ShowWindow(WindowMode.choose);
-		InfomationWindow.SetText(_mailText);
+		InfomationWindow.SetText(_confirmText);
 		
 		InfomationWindow.AddOnPushYesButtonAction(RegistPlayerName);
 		InfomationWindow.AddOnPushNoButtonAction(ReShowNameSetting);
@@ -32,8 +32,7 @@ public class NameSetting : MonoBehaviour
 	
 	private void RegistPlayerName()
 	{
-		string _name = inputField.text;
-		SaveData.SavePlayerName(_name);
+		SaveData.SavePlayerName(inputField.text);
 		GameManager.SetPlayerName();
 		// The opening starts one second after the name is saved. The method is named by a string,
 		// so a rename must match it.
