@@ -57,8 +57,8 @@ public class CharacterInfoData : IUpdatable
       return;
     }
 
-    float temp_1  = hungryValue.Value;
-    float temp_2  = LoveryValue.Value;
+    float hungry  = hungryValue.Value;
+    float lovery  = LoveryValue.Value;
 
     // A fully grown adult keeps its stats for good.
     bool isAlreadyMax = growthState.Value == Growth.adult
@@ -70,19 +70,19 @@ public class CharacterInfoData : IUpdatable
     }
 
     // Hunger drains first; affection only drops once hunger is 0, each clamped to 0..1.
-    if(temp_1 > 0)
+    if(hungry > 0)
     {
-      temp_1        -= GameData.PerDicreasingHungryValue;
-      temp_1        =  Mathf.Clamp(temp_1, 0, 1);
-      hungryValue.Value       =  temp_1;
-      SaveData.SaveHungryValue(RoomNo, temp_1);
+      hungry        -= GameData.PerDicreasingHungryValue;
+      hungry        =  Mathf.Clamp(hungry, 0, 1);
+      hungryValue.Value       =  hungry;
+      SaveData.SaveHungryValue(RoomNo, hungry);
     }
     else
     {
-      temp_2    -= GameData.PerDicreasingLoveryValue;
-      temp_2    =  Mathf.Clamp(temp_2, 0, 1);
-      loveryValue.Value   =  temp_2;
-      SaveData.SaveLoveryValue(RoomNo, temp_2);
+      lovery    -= GameData.PerDicreasingLoveryValue;
+      lovery    =  Mathf.Clamp(lovery, 0, 1);
+      loveryValue.Value   =  lovery;
+      SaveData.SaveLoveryValue(RoomNo, lovery);
     }
 
     LoveryValueChecker();
@@ -90,14 +90,14 @@ public class CharacterInfoData : IUpdatable
 
   void LoveryValueChecker()
   {
-    float temp  = loveryValue.Value;
+    float lovery  = loveryValue.Value;
     // Under or at 0.33 dislike, at or over 0.66 like, else so-so; e.g. 0.5 is so-so.
-    if(temp <= 0.33f)
+    if(lovery <= 0.33f)
     {
       ChangeFeeling(FeelingTpye.cry);
     }
     else
-    if(temp >= 0.66f)
+    if(lovery >= 0.66f)
     {
       ChangeFeeling(FeelingTpye.like);
     }

@@ -38,9 +38,9 @@ public class Child : Creature
   {
     int myId                          = (int)MyId;
     ChildSerifData     childData       = SerifData.ChildSerifList[myId];
-    string             temp           = _getSerifable.GetSerif(childData, _situation, _serifNo);
+    string             serif          = _getSerifable.GetSerif(childData, _situation, _serifNo);
 
-    SerifAreaUI.ShowSerifText(temp, SerifMode.Once);
+    SerifAreaUI.ShowSerifText(serif, SerifMode.Once);
   }
 
   public override void OnEatFood()
@@ -58,10 +58,10 @@ public class Child : Creature
   public override void OnEatHateFood()
   {
     // Disliked food always takes the sad serifs and crying face, whatever the affection.
-    IGetSerifable haete               = sadSerif;
-    ChangeExpressionForAttitude(haete);
+    IGetSerifable hate                = sadSerif;
+    ChangeExpressionForAttitude(hate);
     int myId                          = (int)MyId;
-    string serif                       = haete.GetRandomSerif(SerifData.ChildSerifList[myId], SerifSituation.OnGetFood);
+    string serif                       = hate.GetRandomSerif(SerifData.ChildSerifList[myId], SerifSituation.OnGetFood);
 
     SerifAreaUI.ShowSerifText(serif, SerifMode.Once);
   }

@@ -56,16 +56,16 @@ public class Creature : MonoBehaviour, IExpressiveable, ITalkable, IReactionable
 
   protected IGetSerifable ChooseSerifForLoveryValue()
   {
-    float temp  = CharacterInfoManager.GetLoveryValue();
+    float lovery  = CharacterInfoManager.GetLoveryValue();
 
     // Strictly below 0.33 here but at or below 0.33 in CharacterInfoData, so exactly 0.33 counts
     // as dislike for the feeling but normal for serifs.
-    if(temp < 0.33f)
+    if(lovery < 0.33f)
     {
       return sadSerif;
     }
     else
-    if(temp >= 0.66f)
+    if(lovery >= 0.66f)
     {
       return loveSerif;
     }
