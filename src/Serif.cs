@@ -85,8 +85,8 @@ public class SadSerif : Serif
     public override string GetRandomSerif<T>(T _data, SerifSituation _situation)
     {
         int index = (int)_situation;
-        int sriflist = _data.UnLikeAttitudeSerif.SituationSerifList[index].SerifList.Count;
-        int ramdomValue = Random.Range(0, sriflist);
+        int serifListCount = _data.UnLikeAttitudeSerif.SituationSerifList[index].SerifList.Count;
+        int ramdomValue = Random.Range(0, serifListCount);
 
         string getSerif = GetSerif(_data, _situation, ramdomValue);
 
