@@ -34,9 +34,7 @@ public class Character : CharacterBase
 
     // The saved level is read by NowVisitRoomNo, while every event in Start and Eat/Play uses
     // NowMainRoomNo.
-    int save                        = MainRoom.NowVisitRoomNo.Value;
-    Growth savedGrowthLevel         = SaveData.LoadGrowthLevel(save);
-    growthLevel.Value               = savedGrowthLevel;
+    growthLevel.Value = SaveData.LoadGrowthLevel(MainRoom.NowVisitRoomNo.Value);
   }
 
   void Start()
@@ -231,15 +229,12 @@ public class Character : CharacterBase
     {
       // Relies on Growth being ordered baby, child, adult, so +1 is the next stage; the stage
       // itself changes later in GrowthUp at the white-out.
-      int next          = (int)growthLevel.Value;
-      next              += 1;
-      Growth tempGrowth = (Growth)next;
+      Growth nextGrowth = growthLevel.Value + 1;
 
-      Debug.Log("check plus growth ================== " + tempGrowth);
+      Debug.Log("check plus growth ================== " + nextGrowth);
       RevolutionEffect.PlayRevolutionEffect();
-      LibraryInfoManager.SetState(characterId, tempGrowth, true);
-      int temp          = SaveData.GetEvolutionCount() + 1;
-      SaveData.EvolutionCount(temp);
+      LibraryInfoManager.SetState(characterId, nextGrowth, true);
+      SaveData.EvolutionCount(SaveData.GetEvolutionCount() + 1);
     }
     else 
     if(growthValue >= 0.999f
