@@ -27,19 +27,16 @@ public class LibraryInfoManager : MonoBehaviour {
     {
 
         int characterCount = GameData.GetCharacterCount();
-        LibraryInfoData infoDataInstance;
         // A second run, for example after a second manager started, starts the list again.
         infoList.Clear();
         for(int i = 0; i < characterCount; i++)
         {
-            infoDataInstance = null;
             // Assumes CharacterID values run 0..count-1 in the same order as the data asset list.
             CharacterID characterID = (CharacterID)i;
             bool isGetBaby = SaveData.IsGetCharacterState(characterID, Growth.baby);
             bool isGetChild = SaveData.IsGetCharacterState(characterID, Growth.child);
             bool isGetAdult = SaveData.IsGetCharacterState(characterID, Growth.adult);
-            infoDataInstance = new LibraryInfoData(characterID,isGetBaby,isGetChild,isGetAdult);
-            infoList.Add(infoDataInstance);
+            infoList.Add(new LibraryInfoData(characterID,isGetBaby,isGetChild,isGetAdult));
         }
         Debug.Log("count check ===================== " + infoList.Count);
     }
@@ -52,9 +49,8 @@ public class LibraryInfoManager : MonoBehaviour {
     /// <param name="_value"></param>
     public static void SetState(CharacterID _id,Growth _growth,bool _value)
     {
-        int id = (int)_id;
         // Throws if called before InitializeData or with an id at or beyond the character count.
-        LibraryInfoData infoData = infoList[id];
+        LibraryInfoData infoData = infoList[(int)_id];
         switch(_growth)
         {
             case Growth.baby:
@@ -80,8 +76,7 @@ public class LibraryInfoManager : MonoBehaviour {
     /// <param name="_growth"></param>
     public static bool GetState(CharacterID _id,Growth _growth)
     {
-        int id = (int)_id;
-        LibraryInfoData infoData = infoList[id];
+        LibraryInfoData infoData = infoList[(int)_id];
         // Returns false for a growth value other than the three stages.
         bool value = false;
         switch(_growth)
@@ -107,8 +102,7 @@ public class LibraryInfoManager : MonoBehaviour {
     /// </summary>
     public static void AddOnChangeGetState(CharacterID _id,Growth _growth,INotify<bool> _notify)
     {
-        int id = (int)_id;
-        LibraryInfoData infoData = infoList[id];
+        LibraryInfoData infoData = infoList[(int)_id];
         switch(_growth)
         {
             case Growth.baby:
