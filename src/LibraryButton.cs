@@ -23,10 +23,10 @@ public class LibraryButton : MonoBehaviour, INotify<bool>
 	private void Start()
 	{
 		button.onClick.AddListener(OnTapButton);
-		Initialzie();
+		Initialize();
 	}
 	
-	private void Initialzie()
+	private void Initialize()
 	{
 		// The first state comes from save data. Later changes arrive through OnChange once the
 		// button is registered below.
