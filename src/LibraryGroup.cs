@@ -40,9 +40,8 @@ public class LibraryGroup : MonoBehaviour
 	/// </summary>
 	private void Reset()
 	{
-		var _list = new List<LibraryButton>();
 		namePlate = GetComponentInChildren<Text>(true);
-		_list = transform.GetAllChildren<LibraryButton>(true);
+		var _list = transform.GetAllChildren<LibraryButton>(true);
 		for (int i=0; i < _list.Count; i++)
 		{
 			switch (_list[i].Growth)

@@ -25,8 +25,7 @@ public abstract class SimpleCreature : MonoBehaviour ,IExpressiveable
 	/// </summary>
 	void GetReference()
 	{
-		List<Image> images = new List<Image>();
-		images = transform.GetAllChildren<Image>(true);
+		List<Image> images = transform.GetAllChildren<Image>(true);
 
 		for(int i = 0; i < images.Count; i++)
 		{
