@@ -16,8 +16,8 @@ public class CatGenerater : MonoBehaviour, IUpdatable, INotify<MiniGameMode>
     // 生成位置
     List<Vector3> instancePositionList = new List<Vector3>()
     {
-        (Vector3)new Vector2(-500f, 0f),
-        (Vector3)new Vector2(500f, 0)
+        new Vector2(-500f, 0f),
+        new Vector2(500f, 0)
     };
 
     List<Cat> instanceCatList = new List<Cat>();
@@ -73,8 +73,7 @@ public class CatGenerater : MonoBehaviour, IUpdatable, INotify<MiniGameMode>
         // 設定
         cat.transform.parent = OutSide.ActionRegion;
         cat.transform.localScale = Vector3.one;
-        int regionChildCount = OutSide.ActionRegion.childCount;
-        cat.transform.SetSiblingIndex(regionChildCount);
+        cat.transform.SetSiblingIndex(OutSide.ActionRegion.childCount);
         Vector3 startPosition = instancePositionList[UnityEngine.Random.Range(0, 2)];
         cat.transform.localPosition = Vector3.zero + startPosition;
 
