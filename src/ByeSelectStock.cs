@@ -26,11 +26,9 @@ public class ByeSelectStock : MonoBehaviour
 		stockIconFrame = GetComponentInChildren<StockIconFrame>(true);
 		stockInfoFrame = GetComponentInChildren<StockInfoFrame>(true);
 
-		string tempName = name.Replace("StockContainer",string.Empty);
-
 		// int.Parse throws here if the name holds anything but "StockContainer" followed by
 		// digits.
-		stockNo = int.Parse(tempName);
+		stockNo = int.Parse(name.Replace("StockContainer",string.Empty));
 	}
 
 	void Start()
