@@ -40,9 +40,7 @@ public class ByeSelectRoom : MonoBehaviour,INotify<RoomSelectMode>
     {
         // The room number comes from the object name, so "SelectRoom_3" gives 3. If what remains
         // is not an integer, int.Parse throws during Awake.
-        var str = this.name.Replace("SelectRoom_", string.Empty);
-
-        selectRoomNo = int.Parse(str);
+        selectRoomNo = int.Parse(this.name.Replace("SelectRoom_", string.Empty));
     }
 
     private void Start()
@@ -126,16 +124,16 @@ public class ByeSelectRoom : MonoBehaviour,INotify<RoomSelectMode>
         // キャラクター情報を元に、必要なものをインスタンス化する。
         var prefab = GameData.GetSimpleCharacterPrefab(_id);
         var instance = Instantiate(prefab);
-        var re = instance.GetComponent<RectTransform>();
+        var rectTransform = instance.GetComponent<RectTransform>();
 
         instance.Initialize(selectRoomNo);
 
         // The icon is placed at the centre of this slot at 0.45 scale. Sibling index 1 puts it
         // directly after the first child in draw order.
         instance.transform.parent = transform;
-        re.transform.localPosition = Vector3.zero;
-        re.localScale = Vector3.one * 0.45f;
-        re.anchoredPosition = Vector2.zero;
+        rectTransform.transform.localPosition = Vector3.zero;
+        rectTransform.localScale = Vector3.one * 0.45f;
+        rectTransform.anchoredPosition = Vector2.zero;
         instance.transform.SetSiblingIndex(1);
 
         characterForRoomSelect = instance;
@@ -518,14 +516,14 @@ public class ByeSelectRoom : MonoBehaviour,INotify<RoomSelectMode>
     private void ChangeButtonState()
     {
         // Only toy items are checked. For food or no item, the button keeps its current state.
-        var foodItem = ByeCharacterOnRoomUI.ToDayBonusItem as ToyBonusItem;
+        var toyItem = ByeCharacterOnRoomUI.ToDayBonusItem as ToyBonusItem;
 
-        // foodItemがおもちゃの場合、すでにプレゼントしたかどうか確認する。
-        if (foodItem == null) return;
+        // toyItemがおもちゃの場合、すでにプレゼントしたかどうか確認する。
+        if (toyItem == null) return;
 
         // A room that SaveData.Buys reports as already having this toy is greyed out and cannot be
         // chosen.
-        var isChangeColor = SaveData.Buys(selectRoomNo, foodItem.ToyId);
+        var isChangeColor = SaveData.Buys(selectRoomNo, toyItem.ToyId);
 
         if (!isChangeColor) return;
 
@@ -535,7 +533,6 @@ public class ByeSelectRoom : MonoBehaviour,INotify<RoomSelectMode>
 
     private ToyBonusItem HasCheck()
     {
-        var toyItem = ByeCharacterOnRoomUI.ToDayBonusItem as ToyBonusItem;
-        return toyItem;
+        return ByeCharacterOnRoomUI.ToDayBonusItem as ToyBonusItem;
     }
 }
