@@ -53,7 +53,7 @@ public class GoodByeButton : GameUIButton, INotify<int>
         var count = RoomInfoManager.GetRegistCount();
         // With zero or one registered room the button is disabled, so the last character cannot be
         // sent away.
-        var isInteractive = count > 1 ? true : false;
+        var isInteractive = count > 1;
 
         button.interactable = isInteractive;
     }
