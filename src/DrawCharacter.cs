@@ -24,10 +24,10 @@ public class DrawCharacter : DrawCharacterBase, IDrawCharacter
 
     // Every child Image except the object's own; the face methods assume the order normal, smile,
     // cry at indexes 0 to 2.
-    List<Image> temp =  transform.GetComponentsInChildren<Image>(true)
+    List<Image> faceImages =  transform.GetComponentsInChildren<Image>(true)
                                   .ToList();
-    temp.RemoveAll( t =>  t == GetComponent<Image>());
-    expressiveImageList = temp;
+    faceImages.RemoveAll( t =>  t == GetComponent<Image>());
+    expressiveImageList = faceImages;
   }
 
   void Start()
