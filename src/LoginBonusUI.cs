@@ -60,7 +60,7 @@ public class LoginBonusUI : GameUI
 		int _count = SaveData.LoadGetBonusItemCount();
 		// The count runs from 0 to 9 and wraps: 4 becomes 5 and 9 becomes 0. The card therefore
 		// needs at least ten bonus items.
-		int _intDate = _count >= 9 ? 0 : _count + 1;
-		SaveData.SaveGetBonusItemCount(_intDate);
+		int _nextCount = _count >= 9 ? 0 : _count + 1;
+		SaveData.SaveGetBonusItemCount(_nextCount);
 	}
 }

@@ -14,8 +14,7 @@ public class MoneyData : MonoBehaviour {
     void Awake()
     {
         // Loaded in Awake so the balance is set before other objects use it in Start.
-        long value = LoadMoneyData();
-        moneyValue.Value = value;
+        moneyValue.Value = LoadMoneyData();
     }
 
     public static  void GetMoney(int _moneyValue)
@@ -76,20 +75,18 @@ public class MoneyData : MonoBehaviour {
     public static void SaveMoneyData()
     {
         // Writes to PlayerPrefs in memory only. It reaches disk when Unity saves PlayerPrefs.
-        string json = moneyValue.Value.ToString();
-        PlayerPrefs.SetString("MoneyData",json);
+        PlayerPrefs.SetString("MoneyData",moneyValue.Value.ToString());
     }
 
     public static long LoadMoneyData()
     {
-        string dataAsJson = PlayerPrefs.GetString("MoneyData", string.Empty);
-        if(string.IsNullOrEmpty(dataAsJson))
+        string savedValue = PlayerPrefs.GetString("MoneyData", string.Empty);
+        if(string.IsNullOrEmpty(savedValue))
         {
             return 0;
         }
         // A stored value that is not a number makes Parse throw.
-        long loadedData = long.Parse(dataAsJson);
-        return loadedData;
+        return long.Parse(savedValue);
     }
 
     public static void Reflesh()

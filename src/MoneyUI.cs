@@ -24,7 +24,6 @@ public class MoneyUI : MonoBehaviour
 	{
 		// Groups thousands with the current culture's separator, for example 1234567 becomes
 		// "1,234,567" and 0 becomes "0".
-		string _text = string.Format("{0:#,0}", _value);
-		moneyValueText.text = _text;
+		moneyValueText.text = string.Format("{0:#,0}", _value);
 	}
 }
