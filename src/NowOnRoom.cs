@@ -59,8 +59,7 @@ public class NowOnRoom : MonoBehaviour
             Current.catImage.SetActive(true);
 
             // 画像のスプライトをセットする
-            Sprite sprit = GameData.GetCatIconSprite(_id);
-            Current.catImage.sprite = sprit;
+            Current.catImage.sprite = GameData.GetCatIconSprite(_id);
         }
     }
 

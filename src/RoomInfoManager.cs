@@ -133,8 +133,8 @@ public class RoomInfoManager : MonoBehaviour
         {
             // A room counts only when it is both released and holds CharacterID.none; the lowest
             // such index wins.
-            bool isTrue = SaveData.RoomReleases(i) && roomInfoList[i].StayCharacter.Value == CharacterID.none;
-            if (isTrue)
+            bool isEmptyReleased = SaveData.RoomReleases(i) && roomInfoList[i].StayCharacter.Value == CharacterID.none;
+            if (isEmptyReleased)
                 return i;
         }
 

@@ -39,9 +39,9 @@ public class RoomSelectUI : GameUI
 		MainRoom.Reflesh();
 		Debug.Log("RoomInfoManager.AllReleases () ================ " + RoomInfoManager.AllReleases ());
 		// 全解放してないようなら
-		var _isOpenSelfRoom = RoomInfoManager.AllReleases ();
+		var _isAllReleased = RoomInfoManager.AllReleases ();
 		// The rental button is disabled once all rooms are released.
-		SetEnableRentalToRoomButton(!_isOpenSelfRoom);
+		SetEnableRentalToRoomButton(!_isAllReleased);
 	}
 
 	/// <summary>
@@ -86,11 +86,11 @@ public class RoomSelectUI : GameUI
 
 		// The price index is the released count minus one: 2 released rooms read RoomPriceList[1].
 		// A count of 0 gives -1 and throws.
-		var _refValue = RoomInfoManager.GetReleasedRoomCount() - 1;
-		var _value = GameData.RoomPriceList[_refValue];
-		var _text = string.Format("{0:#,0}", _value);
+		var _priceIndex = RoomInfoManager.GetReleasedRoomCount() - 1;
+		var _price = GameData.RoomPriceList[_priceIndex];
+		var _priceText = string.Format("{0:#,0}", _price);
 		rentalRoomCofirmationWindow.gameObject.SetActive(true);
-		rentalRoomCofirmationWindow.SetText(_text);
+		rentalRoomCofirmationWindow.SetText(_priceText);
 	}
 	
 	public void SetEnableRentalToRoomButton(bool _value)

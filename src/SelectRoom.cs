@@ -162,18 +162,18 @@ public class SelectRoom : MonoBehaviour
     {
         // True when the room has no character, in which case the player is offered the gacha
         // instead of a visit.
-        bool isExistCharacter = characterForRoomSelect == null;
+        bool isEmptyRoom = characterForRoomSelect == null;
 
-        if (isExistCharacter == true)
+        if (isEmptyRoom == true)
         {
             AskGoToGacha();
             return;
         }
 
-        var erase = characterForRoomSelect.gameObject.activeSelf;
+        var isShown = characterForRoomSelect.gameObject.activeSelf;
 
         // If the character object is inactive the tap does nothing and no window is shown.
-        if (erase == false)
+        if (isShown == false)
         {
             return;
         }
@@ -183,7 +183,6 @@ public class SelectRoom : MonoBehaviour
 
     private void ShowWindow()
     {
-        var roomNo = selectRoomNo + 1;
         var characterName = characterForRoomSelect.CharacterName;
 
         InfomationWindow.ShowWindow(WindowMode.choose);

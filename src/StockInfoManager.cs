@@ -46,8 +46,8 @@ public class StockInfoManager : MonoBehaviour
             CharacterID stayCharacter = SaveData.LoadStayCharacterInStocker(i);
 
             // One StockInfo per slot, so list index equals stock number.
-            StockInfo roomInfo = new StockInfo(i, isReleased, stayCharacter);
-            stockInfoList.Add(roomInfo);
+            StockInfo stockInfo = new StockInfo(i, isReleased, stayCharacter);
+            stockInfoList.Add(stockInfo);
         }
     }
 
@@ -104,8 +104,8 @@ public class StockInfoManager : MonoBehaviour
         {
             // Returns the lowest index that is released and holds CharacterID.none, or -1 when
             // there is none.
-            bool isTrue = SaveData.StockReleases(i) && stockInfoList[i].StayingCharacter.Value == CharacterID.none;
-            if (isTrue)
+            bool isEmptyReleased = SaveData.StockReleases(i) && stockInfoList[i].StayingCharacter.Value == CharacterID.none;
+            if (isEmptyReleased)
                 return i;
         }
 
@@ -133,7 +133,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// ストックが解放されているかのセット
     /// </summary>
-    /// <param name="_roomNo"></param>
+    /// <param name="_stockNo"></param>
     /// <param name="_value"></param>
     public static void SetRelease(int _stockNo, bool _value)
     {
@@ -149,7 +149,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// 現在の保有者のをIDをセットする
     /// </summary>
-    /// <param name="_roomNo"></param>
+    /// <param name="_stockNo"></param>
     /// <param name="_id"></param>
     public static void SetStayCharacter(int _stockNo, CharacterID _id)
     {
@@ -170,7 +170,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// 解放情報が変わった時に起こすメソッドを追加する
     /// </summary>
-    /// <param name="_roomNo"></param>
+    /// <param name="_stockNo"></param>
     public static void SetEventForReleases(int _stockNo, UnityAction<bool> _action)
     {
         stockInfoList[_stockNo].IsReleased.action += _action;
@@ -179,7 +179,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// 解放情報が変わった時に起こすメソッドを削除する
     /// </summary>
-    /// <param name="_roomNo"></param>
+    /// <param name="_stockNo"></param>
     public static void RemoveEventForReleases(int _stockNo, UnityAction<bool> _action)
     {
         stockInfoList[_stockNo].IsReleased.action -= _action;
@@ -188,7 +188,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// 現在の保有者のIDの情報の変更があった時に起こすメソッドを追加する
     /// </summary>
-    /// <param name="_roomNo"></param>
+    /// <param name="_stockNo"></param>
     public static void SetEventForCharacterID(int _stockNo, UnityAction<CharacterID> _action)
     {
         stockInfoList[_stockNo].StayingCharacter.action += _action;
@@ -197,7 +197,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// 現在の保有者のIDの情報の変更があった時に起こすメソッドを削除する
     /// </summary>
-    /// <param name="_roomNo"></param>
+    /// <param name="_stockNo"></param>
     public static void RemoveEvnetForCharacterID(int _stockNo, UnityAction<CharacterID> _action)
     {
         stockInfoList[_stockNo].StayingCharacter.action -= _action;

@@ -98,12 +98,11 @@ public class StockSelect : MonoBehaviour,IStockSelect
         if (!imageReleased)
             return;
 
-        bool rentalIsRelease = RoomInfoManager.AllReleases();
-        bool acharacterStayed = RoomInfoManager.AllStayesReleasedOnly();
+        bool allRoomsStayed = RoomInfoManager.AllStayesReleasedOnly();
 
         // Every released room is occupied, so the only way to take the pet is to swap out a room's
         // current pet.
-        if (acharacterStayed)
+        if (allRoomsStayed)
         {
             InfomationWindow.ShowWindow(WindowMode.choose);
             InfomationWindow.SetText("部屋が満室です。 \n今部屋にいる子とお別れして、\nこの子を連れて帰りますか？");

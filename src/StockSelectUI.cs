@@ -43,8 +43,8 @@ public class StockSelectUI : GameUI
             return;
 
         // Only reached with at least one locked slot, so the lookup has a slot to return.
-        int restltNo = StockInfoManager.GetRockStockNo();
-        int price = GameData.StockPriceList[restltNo];
+        int rockStockNo = StockInfoManager.GetRockStockNo();
+        int price = GameData.StockPriceList[rockStockNo];
         // Shown with thousands separators, e.g. 12000 becomes "12,000".
         string priceText = string.Format("{0:#,0}", price);
 
