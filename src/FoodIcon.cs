@@ -74,8 +74,8 @@ public class FoodIcon : ItemIcon, IUpScreenable, ISelectable
 		/// </summary>
 		public void OnChangeFoodItemPossessionCount(int _count)
 			{
-				bool isSelected = selectButton.interactable;
-				if (_count > 0 && !isSelected)
+				bool isInteractable = selectButton.interactable;
+				if (_count > 0 && !isInteractable)
 					{
 						selectButton.interactable = true;
 						IconColorToWhite();

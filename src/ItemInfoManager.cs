@@ -50,7 +50,7 @@ public class ItemInfoManager : MonoBehaviour
         foodInfoList.Clear();
         magicItemInfoList.Clear();
         //ステージ軍の数だけ処理を実行
-        for (int stageNo = GameManager.RoomCount, roomNo=0; roomNo < stageNo; roomNo++)
+        for (int roomCount = GameManager.RoomCount, roomNo=0; roomNo < roomCount; roomNo++)
         {
             ToyInitialize(roomNo);
             FoodInitialize(roomNo);
@@ -278,8 +278,7 @@ public class ItemInfoManager : MonoBehaviour
     /// </summary>
     public static void DicreaseMagicitemPossessionCount(int _roomNo, int _count)
     {
-        int count = 0;
-        count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value - _count;
+        int count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value - _count;
         count = Mathf.Clamp(count, 0, 99);
         magicItemInfoList[_roomNo].MagicGrowButtleCount.Value = count;
         SaveData.SavePossessionMagicItem(_roomNo, MagicItemId.成長促進の瓶, count);
@@ -496,9 +495,8 @@ public class ItemInfoManager : MonoBehaviour
     /// </summary>
     public static void AddMagicItemPossessionCount(int _roomNo, int _count)
     {
-        int count = 0;
         magicItemInfoList[_roomNo].MagicGrowButtleCount.Value += _count;
-        count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value;
+        int count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value;
         SaveData.SavePossessionMagicItem(_roomNo, MagicItemId.成長促進の瓶, count);
     }//AddMagicItemPossessionCount()
 
@@ -557,8 +555,7 @@ public class ItemInfoManager : MonoBehaviour
 
     public static bool ItemMaxes(int _roomNo, MagicItemId _id)
     {
-        int count = 0;
-        count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value;
+        int count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value;
 
         return count >= 99;
     }//ItemMaxes()

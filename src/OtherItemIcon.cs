@@ -121,9 +121,9 @@ public class OtherItemIcon : ItemIcon, IUpScreenable, ISelectable
 
 				bool isStoped = SaveData.LoadStopGrowthState(NowMainRoomNo);
 
-				bool isSelected = selectButton.interactable;
+				bool isInteractable = selectButton.interactable;
 
-				if (_count > 0 && !isSelected && !isStoped)
+				if (_count > 0 && !isInteractable && !isStoped)
 					{
 						selectButton.interactable = true;
 						IconColorToWhite();

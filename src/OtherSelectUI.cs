@@ -23,7 +23,7 @@ public class OtherSelectUI : GameUI
 			{
 				Initialize();
 				Current = this;
-				itemIconList = transform.GetAllChildren<OtherItemIcon>(true); ;
+				itemIconList = transform.GetAllChildren<OtherItemIcon>(true);
 			}
 
 		public void OnPushOKButton()
