@@ -24,9 +24,9 @@ public class CentralManager : Singleton<CentralManager>
     /// </summary>
     public static GameManager GameManager { get; private set; }
 
-    public static StageManager StageManager { get { return stagemangaer; } set { stagemangaer = value; } }
+    public static StageManager StageManager { get { return stageManager; } set { stageManager = value; } }
 
-    static StageManager stagemangaer;
+    static StageManager stageManager;
 
     public static Updating Updating { get { return updating; }set {
             updating = value;

@@ -34,7 +34,7 @@ public class MainRoomUI : GameUI, INotify<BGMode>, INotify<UIRenderingState>
 		// The place change runs when the fade forward finishes. The pet shop's OnVisit runs when
 		// the fade back finishes.
 		UI.UiFade.SetOnFinishForward(GoToPetShop);
-		UI.UiFade.SetOnFinishReverse(() => OnVisitTest(PetShop.Current));
+		UI.UiFade.SetOnFinishReverse(() => VisitStage(PetShop.Current));
 		UI.UiFade.FadeStart();
 	}
 
@@ -54,7 +54,7 @@ public class MainRoomUI : GameUI, INotify<BGMode>, INotify<UIRenderingState>
 		PlaceManager.ChangeingPlace(Place.OutSide);
 	}
 
-	private void OnVisitTest(IStage<PetShop> _stage)
+	private void VisitStage(IStage<PetShop> _stage)
 	{
 		_stage.OnVisit();
 	}
