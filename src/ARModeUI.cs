@@ -46,7 +46,7 @@ public class ARModeUI : GameUI,INotify<BGMode>
     {
         // Goes back to AR if the room was in AR capture, otherwise to Normal; the camera is paused
         // in both cases.
-        bool captureAr = MainRoom.ARCaptures();
+        bool captureAr = MainRoom.IsARCaptured();
 
         if (captureAr)
             ModeManager.ChangeMode(BGMode.AR);

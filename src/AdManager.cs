@@ -65,7 +65,7 @@ public class AdManager : MonoBehaviour
     // 復帰時にバナー広告の情報を更新する
     void OnApplicationPause(bool pauseStatus)
     {
-        if (DateManager.NextDays() && PlaceManager.NowOnPlace == Place.MainRoom) return;
+        if (DateManager.IsNextDay() && PlaceManager.NowOnPlace == Place.MainRoom) return;
         Debug.Log("pause status ==== " + pauseStatus);
         if (pauseStatus == true)
         { }

@@ -521,9 +521,9 @@ public class ByeSelectRoom : MonoBehaviour,INotify<RoomSelectMode>
         // toyItemがおもちゃの場合、すでにプレゼントしたかどうか確認する。
         if (toyItem == null) return;
 
-        // A room that SaveData.Buys reports as already having this toy is greyed out and cannot be
+        // A room that SaveData.IsBuy reports as already having this toy is greyed out and cannot be
         // chosen.
-        var isChangeColor = SaveData.Buys(selectRoomNo, toyItem.ToyId);
+        var isChangeColor = SaveData.IsBuy(selectRoomNo, toyItem.ToyId);
 
         if (!isChangeColor) return;
 

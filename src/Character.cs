@@ -234,7 +234,7 @@ public class Character : CharacterBase
       Debug.Log("check plus growth ================== " + nextGrowth);
       RevolutionEffect.PlayRevolutionEffect();
       LibraryInfoManager.SetState(characterId, nextGrowth, true);
-      SaveData.EvolutionCount(SaveData.GetEvolutionCount() + 1);
+      SaveData.SaveEvolutionCount(SaveData.GetEvolutionCount() + 1);
     }
     else 
     if(growthValue >= 0.999f

@@ -54,7 +54,7 @@ public class DateManager : MonoBehaviour
     static void FirstStart()
     {
         // Runs only once; later launches keep the first saved date until UpdateLoginDate moves it.
-        if (SaveData.FirstStarts()) { return; }
+        if (SaveData.IsFirstStarted()) { return; }
 
         SaveData.SaveLoginDateTime(DateTime.Now);
         SaveData.SaveFirstStart();
@@ -67,7 +67,7 @@ public class DateManager : MonoBehaviour
     {
         // The date moves only after at least one full day, so the count of days is measured from
         // the last moved date.
-        if (!NextDays()) { return; }
+        if (!IsNextDay()) { return; }
         SaveData.SaveLoginDateTime(DateTime.Now);
         CountUpLoginDay();
     }
@@ -85,7 +85,7 @@ public class DateManager : MonoBehaviour
     /// <summary>
     /// 進む日付かどうか確認する
     /// </summary>
-    static public bool NextDays()
+    static public bool IsNextDay()
     {
         return DifferenceDate(System.DateTime.Now) >= 1;
     }

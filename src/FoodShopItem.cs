@@ -96,7 +96,7 @@ public class FoodShopItem : ShopItem,IBuyable
     private void OnChangePossessionCount (int _count)
     {
         //エサの最大所持個数に達したら購入ボタンを止める
-        if (ItemInfoManager.ItemMaxes (NowMainRoomNo, foodId))
+        if (ItemInfoManager.IsItemMax (NowMainRoomNo, foodId))
         {
             // Being at the maximum blocks buying even when there is enough money.
             shopItemButton.interactable = false;
@@ -125,7 +125,7 @@ public class FoodShopItem : ShopItem,IBuyable
             shopItemButton.interactable = false;
         }
         //エサが最大に達しておらず、ボタンが止まっているなら再びならす
-        else if (Buyables (_moneyValue) && !ItemInfoManager.ItemMaxes (NowMainRoomNo, foodId) && !shopItemButton.interactable)
+        else if (Buyables (_moneyValue) && !ItemInfoManager.IsItemMax (NowMainRoomNo, foodId) && !shopItemButton.interactable)
         {
             shopItemButton.interactable = true;
         }

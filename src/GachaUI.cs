@@ -123,10 +123,10 @@ public class GachaUI : GameUI, INotify<GameMode>
 
 		public void OnPushCarryHomeButton()
 			{
-				// Only AllStayesReleasedOnly decides the branch; isAllReleases is computed but
+				// Only IsAllStayReleasedOnly decides the branch; isAllReleases is computed but
 				// never read.
-				bool isAllReleases = RoomInfoManager.AllReleases();
-				bool isAllStayesReleasedOnly = RoomInfoManager.AllStayesReleasedOnly();
+				bool isAllReleases = RoomInfoManager.IsAllReleased();
+				bool isAllStayesReleasedOnly = RoomInfoManager.IsAllStayReleasedOnly();
 
 				// Every released room is occupied, so the player can only place the pet by
 				// swapping one out.
@@ -147,8 +147,8 @@ public class GachaUI : GameUI, INotify<GameMode>
 
 		public void OnPushStockButton()
 			{
-				bool isAllReleases = StockInfoManager.AllReleases();
-				bool isAllStayesReleasedOnly = StockInfoManager.AllStayesReleasedOnly();
+				bool isAllReleases = StockInfoManager.IsAllReleased();
+				bool isAllStayesReleasedOnly = StockInfoManager.IsAllStayReleasedOnly();
 
 
 				if (isAllStayesReleasedOnly)
@@ -357,10 +357,10 @@ public class GachaUI : GameUI, INotify<GameMode>
 			{
 				if (GameManager.GameMode == GameMode.Tutorial) return;
 				if (SaveData.IsCachingGachaCharacter()) return;
-				bool isAllStayesReleasedOnly = RoomInfoManager.AllStayesReleasedOnly();
+				bool isAllStayesReleasedOnly = RoomInfoManager.IsAllStayReleasedOnly();
 				// A full stock counts only when at least one case is released; with none released,
 				// the stock never reads as full.
-				bool isFullStock = StockInfoManager.AllStayesReleasedOnly() && StockInfoManager.GetReleasedStockCount() >= 1;
+				bool isFullStock = StockInfoManager.IsAllStayReleasedOnly() && StockInfoManager.GetReleasedStockCount() >= 1;
 
 				Debug.Log("value check =============" + isAllStayesReleasedOnly + " !!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
 				Debug.Log("value check =============" + isFullStock + " !!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");

@@ -158,12 +158,12 @@ public class ItemInfoManager : MonoBehaviour
     /// </summary>
     static void ToyInitialize(int _roomNo)
     {
-        bool bBristleGrass = SaveData.Buys(_roomNo, ToyID.ねこじゃらし);
-        bool bBall = SaveData.Buys(_roomNo, ToyID.ボール);
-        bool bStuffedToy = SaveData.Buys(_roomNo, ToyID.ぬいぐるみ);
-        bool bGame = SaveData.Buys(_roomNo, ToyID.ゲーム機);
-        bool bToyOfRat = SaveData.Buys(_roomNo, ToyID.ねずみのおもちゃ);
-        bool bBrush = SaveData.Buys(_roomNo, ToyID.ブラシ);
+        bool bBristleGrass = SaveData.IsBuy(_roomNo, ToyID.ねこじゃらし);
+        bool bBall = SaveData.IsBuy(_roomNo, ToyID.ボール);
+        bool bStuffedToy = SaveData.IsBuy(_roomNo, ToyID.ぬいぐるみ);
+        bool bGame = SaveData.IsBuy(_roomNo, ToyID.ゲーム機);
+        bool bToyOfRat = SaveData.IsBuy(_roomNo, ToyID.ねずみのおもちゃ);
+        bool bBrush = SaveData.IsBuy(_roomNo, ToyID.ブラシ);
 
         ToyInfo info = new ToyInfo(bBristleGrass, bBall, bStuffedToy, bGame, bToyOfRat, bBrush);
         toyInfoList.Add(info);
@@ -192,7 +192,7 @@ public class ItemInfoManager : MonoBehaviour
     /// </summary>
     static void MagicItemInfoInitialize(int _roomNo)
     {
-        bool BuyMagicStopButtle = SaveData.Buys(_roomNo, MagicItemId.成長停止の瓶);
+        bool BuyMagicStopButtle = SaveData.IsBuy(_roomNo, MagicItemId.成長停止の瓶);
         int MagicGrowButtleCount = SaveData.LoadPossessionMagicItem(_roomNo, MagicItemId.成長促進の瓶);
 
         MagicItemInfo info = new MagicItemInfo(BuyMagicStopButtle, MagicGrowButtleCount);
@@ -292,7 +292,7 @@ public class ItemInfoManager : MonoBehaviour
     }//SetMagicitemPossessionState()
 
     /// <summary>
-    /// No upper clamp, so adding past 99 is saved. Callers should check ItemMaxes first.
+    /// No upper clamp, so adding past 99 is saved. Callers should check IsItemMax first.
     /// </summary>
     public static void AddFoodPossessionCount(int _roomNo, FoodID _id, int _count)
     {
@@ -524,7 +524,7 @@ public class ItemInfoManager : MonoBehaviour
     /// 99 is the cap for a food count; an id that matches no case reads 0 and so never counts as
     /// full.
     /// </summary>
-    public static bool ItemMaxes(int _roomNo, FoodID _id)
+    public static bool IsItemMax(int _roomNo, FoodID _id)
     {
         int count = 0;
         switch (_id)
@@ -551,14 +551,14 @@ public class ItemInfoManager : MonoBehaviour
         // The comparison uses >= because the add paths do not clamp, so a count can end up above
         // 99.
         return count >= 99;
-    }//ItemMaxes()
+    }//IsItemMax()
 
-    public static bool ItemMaxes(int _roomNo, MagicItemId _id)
+    public static bool IsItemMax(int _roomNo, MagicItemId _id)
     {
         int count = magicItemInfoList[_roomNo].MagicGrowButtleCount.Value;
 
         return count >= 99;
-    }//ItemMaxes()
+    }//IsItemMax()
 
     /// <summary>
     /// Each setter saves as it goes, so a room reset writes SaveData fourteen times and raises a

@@ -32,7 +32,7 @@ public class LoginBonusUI : GameUI
 	public static void ShowLoginBonus()
 	{
 		// The card is shown only when DateManager reports a new day.
-		bool _isNextDay = DateManager.NextDays();
+		bool _isNextDay = DateManager.IsNextDay();
 		if (_isNextDay == false)
 		{
 			return;

@@ -146,7 +146,7 @@ public class MagicShopItem : ShopItem,IBuyable
         bool isActiveStopGrowth = SaveData.LoadStopGrowthState (NowMainRoomNo);
 
         //最大所持数に達したら購入ボタンを止める
-        bool useMaxes = ItemInfoManager.ItemMaxes (NowMainRoomNo, itemId);
+        bool useMaxes = ItemInfoManager.IsItemMax (NowMainRoomNo, itemId);
         // Blocked while the room's growth is stopped, or without the money.
         shopItemButton.interactable = (!useMaxes && !isActiveStopGrowth && MoneyData.HasMoney (price));
 
@@ -164,12 +164,12 @@ public class MagicShopItem : ShopItem,IBuyable
     private void OnChangeMoneyValue (long _moneyValue)
     {
         //購入しているかのフラグをロードする
-        bool isBuy = SaveData.Buys (NowMainRoomNo, itemId);
+        bool isBuy = SaveData.IsBuy (NowMainRoomNo, itemId);
 
         //主人公を成長停止させているステータスであれば
         bool isActiveStopGrowth = SaveData.LoadStopGrowthState (NowMainRoomNo);
         //成長促進の個数が最大であれば true
-        bool useMaxes = ItemInfoManager.ItemMaxes (NowMainRoomNo, itemId);
+        bool useMaxes = ItemInfoManager.IsItemMax (NowMainRoomNo, itemId);
 
         switch (itemId)
         {

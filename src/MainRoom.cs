@@ -9,7 +9,7 @@ using UnityEngine.Events;
 public class MainRoom : StageBase, IChangeChracterable, INotify<Place>
 {
     /// <summary>
-    /// This file name is also how ARCaptures checks for a saved AR image.
+    /// This file name is also how IsARCaptured checks for a saved AR image.
     /// </summary>
     public const string AR_ROOM_NAME = "arImage";
 
@@ -44,7 +44,7 @@ public class MainRoom : StageBase, IChangeChracterable, INotify<Place>
     private void OnApplicationPause(bool _pauseStatus)
     {
         //日にちが変わって無かったら
-        if (DateManager.NextDays() == false)
+        if (DateManager.IsNextDay() == false)
         {
             return;
         }
@@ -72,7 +72,7 @@ public class MainRoom : StageBase, IChangeChracterable, INotify<Place>
         AddChangeMainRoomNoEvent(OnChangeRoomEvent);
 
         //進化待機中のキャラクター数
-        SaveData.EvolutionCount(5);
+        SaveData.SaveEvolutionCount(5);
     }
 
     private void Start()
@@ -91,7 +91,7 @@ public class MainRoom : StageBase, IChangeChracterable, INotify<Place>
         int roomNo = SaveData.LoadNowOnRoomNo();
 
         //保存された部屋が滞在判定ではないけど　初回では無かったら、滞在判定部屋になすりつける
-        if (RoomInfoManager.IsStaysRoom(roomNo) == false && isPlayedOpening == true)
+        if (RoomInfoManager.IsStayRoom(roomNo) == false && isPlayedOpening == true)
         {
             //キャラが滞在している部屋番号を取得
 
@@ -240,7 +240,7 @@ public class MainRoom : StageBase, IChangeChracterable, INotify<Place>
     /// ARモードで撮影した画像が存在しているか判定する
     /// </summary>
     /// <returns></returns>
-    public static bool ARCaptures()
+    public static bool IsARCaptured()
     {
         var filePath = CentralManager.GetFileDirectryPath(AR_ROOM_NAME);
 

@@ -58,7 +58,7 @@ public class OpeningUI : GameUI
 	/// </summary>
 	private void GameStart()
 	{
-		bool _registsName = SaveData.RegistsPlayerName();
+		bool _registsName = SaveData.IsRegistPlayerName();
 		bool _isPlayedOpening = SaveData.IsPlayedOpening();
 		// With a saved name and an unplayed opening, the opening starts. Without a name, name
 		// entry is shown first.

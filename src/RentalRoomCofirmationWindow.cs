@@ -39,7 +39,7 @@ public class RentalRoomCofirmationWindow : ConfirmationWindow
 		// The released count is used as the new room's index, so rooms open in order.
 		RoomInfoManager.SetReleases(releasedRoomCount,true);
 
-		bool allRelease = RoomInfoManager.AllReleases();
+		bool allRelease = RoomInfoManager.IsAllReleased();
 		if(allRelease == true)
 		{
 			// The rent button is disabled once every room is released.

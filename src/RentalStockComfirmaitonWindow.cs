@@ -41,7 +41,7 @@ public class RentalStockComfirmaitonWindow:ConfirmationWindow
 		// check.
 		StockInfoManager.SetRelease(rockStockNo,true);
 		MoneyData.UseMoney(stockPrice);
-		bool allRelease = StockInfoManager.AllReleases();
+		bool allRelease = StockInfoManager.IsAllReleased();
 
 		if(allRelease == true)
 		{

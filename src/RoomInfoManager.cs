@@ -41,7 +41,7 @@ public class RoomInfoManager : MonoBehaviour
         for (int i = 0, length = GameManager.RoomCount; i < length; i++)
         {
             // ルームが解放済みかチェック
-            bool isReleased = SaveData.RoomReleases(i);
+            bool isReleased = SaveData.IsRoomReleased(i);
             // 現在の保有者
             CharacterID stayCharacter = SaveData.LoadStayCharacterInRoom(i);
 
@@ -100,7 +100,7 @@ public class RoomInfoManager : MonoBehaviour
         {
             // Reads save data rather than roomInfoList, so it agrees with the list only while
             // SetReleases keeps both in step.
-            if (!SaveData.RoomReleases(i))
+            if (!SaveData.IsRoomReleased(i))
                 return i;
         }
 
@@ -116,7 +116,7 @@ public class RoomInfoManager : MonoBehaviour
 
         for (int i = 0; i < GameManager.RoomCount; i++)
         {
-            if (SaveData.RoomReleases(i))
+            if (SaveData.IsRoomReleased(i))
                 count++;
         }
 
@@ -133,7 +133,7 @@ public class RoomInfoManager : MonoBehaviour
         {
             // A room counts only when it is both released and holds CharacterID.none; the lowest
             // such index wins.
-            bool isEmptyReleased = SaveData.RoomReleases(i) && roomInfoList[i].StayCharacter.Value == CharacterID.none;
+            bool isEmptyReleased = SaveData.IsRoomReleased(i) && roomInfoList[i].StayCharacter.Value == CharacterID.none;
             if (isEmptyReleased)
                 return i;
         }
@@ -161,7 +161,7 @@ public class RoomInfoManager : MonoBehaviour
     /// </summary>
     /// <param name="_roomNo"></param>
     /// <returns></returns>
-    public static bool IsStaysRoom(int _roomNo)
+    public static bool IsStayRoom(int _roomNo)
     {
         return roomInfoList[_roomNo].StayCharacter.Value != CharacterID.none;
     }
@@ -169,7 +169,7 @@ public class RoomInfoManager : MonoBehaviour
     /// <summary>
     /// 解放済かつ、空き部屋がないかを調べて返す
     /// </summary>
-    public static bool AllStayesReleasedOnly()
+    public static bool IsAllStayReleasedOnly()
     {
         // True also when no room is released at all, since the search then finds nothing.
         return GetEmptyRoomNoReleasedOnly() < 0;
@@ -179,7 +179,7 @@ public class RoomInfoManager : MonoBehaviour
     /// 全て解放されているならtrue
     /// </summary>
     /// <returns></returns>
-    public static bool AllReleases()
+    public static bool IsAllReleased()
     {
         return GetRockRoomNo() < 0;
     }

@@ -37,9 +37,9 @@ public class RoomSelectUI : GameUI
 		MainRoom.AddChangeMainRoomNoEvent(OnChangeMainRoomNo);
 		// Refreshing after subscribing places the plate right away.
 		MainRoom.Reflesh();
-		Debug.Log("RoomInfoManager.AllReleases () ================ " + RoomInfoManager.AllReleases ());
+		Debug.Log("RoomInfoManager.IsAllReleased () ================ " + RoomInfoManager.IsAllReleased ());
 		// 全解放してないようなら
-		var _isAllReleased = RoomInfoManager.AllReleases ();
+		var _isAllReleased = RoomInfoManager.IsAllReleased ();
 		// The rental button is disabled once all rooms are released.
 		SetEnableRentalToRoomButton(!_isAllReleased);
 	}
@@ -82,7 +82,7 @@ public class RoomSelectUI : GameUI
 	/// </summary>
 	public void OnPushRentalRoomButton()
 	{
-		if (RoomInfoManager.AllReleases()) { return; }
+		if (RoomInfoManager.IsAllReleased()) { return; }
 
 		// The price index is the released count minus one: 2 released rooms read RoomPriceList[1].
 		// A count of 0 gives -1 and throws.

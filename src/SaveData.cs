@@ -41,12 +41,12 @@ public static class SaveData
     public static bool IsPlayedOpening() { return GetBool("PlayedOpening"); }
     public static void SaveFinishOpening() { SetBool("PlayedOpening", true); }
 
-    public static bool FirstStarts() { return GetBool("FirstStart"); }
+    public static bool IsFirstStarted() { return GetBool("FirstStart"); }
     public static void SaveFirstStart() { SetBool("FirstStart", true); }
 
     public static string LoadPlayerName() { return PlayerPrefs.GetString("PlayerName", string.Empty); }
     public static void SavePlayerName(string _name) { PlayerPrefs.SetString("PlayerName", _name); }
-    public static bool RegistsPlayerName() { return !string.IsNullOrEmpty(LoadPlayerName()); }
+    public static bool IsRegistPlayerName() { return !string.IsNullOrEmpty(LoadPlayerName()); }
 
     public static DateTime LoadLoninDateTime() { return GetDate("LoginDateTime"); }
     public static void SaveLoginDateTime(DateTime _dateTime) { SetDate("LoginDateTime", _dateTime); }
@@ -61,17 +61,17 @@ public static class SaveData
     public static void SaveNowOnRoomNo(int _roomNo) { PlayerPrefs.SetInt("NowOnRoomNo", _roomNo); }
 
     public static int GetEvolutionCount() { return PlayerPrefs.GetInt("EvolutionCount", 0); }
-    public static void EvolutionCount(int _count) { PlayerPrefs.SetInt("EvolutionCount", _count); }
+    public static void SaveEvolutionCount(int _count) { PlayerPrefs.SetInt("EvolutionCount", _count); }
 
     //-------------------------------------------------------
     // 部屋・ケース
     //-------------------------------------------------------
 
-    public static bool RoomReleases(int _roomNo) { return GetBool("RoomRelease_" + _roomNo); }
+    public static bool IsRoomReleased(int _roomNo) { return GetBool("RoomRelease_" + _roomNo); }
     public static void SaveReleaseRoom(int _roomNo) { SetBool("RoomRelease_" + _roomNo, true); }
     public static void SaveRockRoom(int _roomNo) { SetBool("RoomRelease_" + _roomNo, false); }
 
-    public static bool StockReleases(int _stockNo) { return GetBool("StockRelease_" + _stockNo); }
+    public static bool IsStockReleased(int _stockNo) { return GetBool("StockRelease_" + _stockNo); }
     public static void SaveReleaseStock(int _stockNo) { SetBool("StockRelease_" + _stockNo, true); }
     public static void SaveRockStock(int _stockNo) { SetBool("StockRelease_" + _stockNo, false); }
 
@@ -141,11 +141,11 @@ public static class SaveData
     }
 
     // おもちゃは持っているかどうかだけを保存する
-    public static bool Buys(int _roomNo, ToyID _id) { return GetBool("BuyToy_" + _roomNo + "_" + (int)_id); }
+    public static bool IsBuy(int _roomNo, ToyID _id) { return GetBool("BuyToy_" + _roomNo + "_" + (int)_id); }
     public static void SaveBuyToy(int _roomNo, ToyID _id) { SetBool("BuyToy_" + _roomNo + "_" + (int)_id, true); }
     public static void SaveThrowToy(int _roomNo, ToyID _id) { SetBool("BuyToy_" + _roomNo + "_" + (int)_id, false); }
 
-    public static bool Buys(int _roomNo, MagicItemId _id) { return GetBool("BuyMagicItem_" + _roomNo + "_" + (int)_id); }
+    public static bool IsBuy(int _roomNo, MagicItemId _id) { return GetBool("BuyMagicItem_" + _roomNo + "_" + (int)_id); }
     public static void SaveBuyMagicItem(int _roomNo, MagicItemId _id, bool _state)
     {
         SetBool("BuyMagicItem_" + _roomNo + "_" + (int)_id, _state);

@@ -41,7 +41,7 @@ public class StockInfoManager : MonoBehaviour
         for (int i = 0, length = GameManager.StockCount; i < length; i++)
         {
             // ストックが解放済みかチェック
-            bool isReleased = SaveData.StockReleases(i);
+            bool isReleased = SaveData.IsStockReleased(i);
             // 現在の保有者
             CharacterID stayCharacter = SaveData.LoadStayCharacterInStocker(i);
 
@@ -71,7 +71,7 @@ public class StockInfoManager : MonoBehaviour
         for (int i = 0; i < GameManager.StockCount; i++)
         {
             // Release state is read from save data, not from stockInfoList.
-            if (!SaveData.StockReleases(i))
+            if (!SaveData.IsStockReleased(i))
                 return i;
         }
 
@@ -87,7 +87,7 @@ public class StockInfoManager : MonoBehaviour
 
         for (int i = 0; i < GameManager.StockCount; i++)
         {
-            if (SaveData.StockReleases(i))
+            if (SaveData.IsStockReleased(i))
                 count++;
         }
 
@@ -104,7 +104,7 @@ public class StockInfoManager : MonoBehaviour
         {
             // Returns the lowest index that is released and holds CharacterID.none, or -1 when
             // there is none.
-            bool isEmptyReleased = SaveData.StockReleases(i) && stockInfoList[i].StayingCharacter.Value == CharacterID.none;
+            bool isEmptyReleased = SaveData.IsStockReleased(i) && stockInfoList[i].StayingCharacter.Value == CharacterID.none;
             if (isEmptyReleased)
                 return i;
         }
@@ -115,7 +115,7 @@ public class StockInfoManager : MonoBehaviour
     /// <summary>
     /// 解放済かつ、空きストックがないかを調べて返す
     /// </summary>
-    public static bool AllStayesReleasedOnly()
+    public static bool IsAllStayReleasedOnly()
     {
         // True also when no slot is released.
         return GetEmptyStockNoReleasedOnly() < 0;
@@ -125,7 +125,7 @@ public class StockInfoManager : MonoBehaviour
     /// 全て解放されているならtrue
     /// </summary>
     /// <returns></returns>
-    public static bool AllReleases()
+    public static bool IsAllReleased()
     {
         return GetRockStockNo() < 0;
     }

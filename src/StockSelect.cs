@@ -98,7 +98,7 @@ public class StockSelect : MonoBehaviour,IStockSelect
         if (!imageReleased)
             return;
 
-        bool allRoomsStayed = RoomInfoManager.AllStayesReleasedOnly();
+        bool allRoomsStayed = RoomInfoManager.IsAllStayReleasedOnly();
 
         // Every released room is occupied, so the only way to take the pet is to swap out a room's
         // current pet.

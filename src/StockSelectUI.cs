@@ -25,7 +25,7 @@ public class StockSelectUI : GameUI
     //***************************************
     private void Start()
     {
-        bool allReleases = StockInfoManager.AllReleases();
+        bool allReleases = StockInfoManager.IsAllReleased();
 
         // When every slot is bought, the buy button is greyed and disabled.
         if (allReleases)
@@ -37,7 +37,7 @@ public class StockSelectUI : GameUI
     //********************************************
     public void OnPushRentalStockButton()
     {
-        bool allReleases = StockInfoManager.AllReleases();
+        bool allReleases = StockInfoManager.IsAllReleased();
 
         if (allReleases)
             return;

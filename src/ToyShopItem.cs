@@ -86,7 +86,7 @@ public class ToyShopItem : ShopItem,IBuyable
     private void OnChangeMoneyValue (long _moneyValue)
     {
         //購入しているかのフラグをロードする
-        bool isBuy = SaveData.Buys (NowMainRoomNo, toyId);
+        bool isBuy = SaveData.IsBuy (NowMainRoomNo, toyId);
 
         // Not enough money comes first, then ownership; the button is enabled only when it is
         // currently off.
