@@ -120,12 +120,12 @@ public class FoodShopItem : ShopItem,IBuyable
     private void OnChangeMoneyValue (long _moneyValue)
     {
         //エサを最大に達したらボタンを止める
-        if (!Buyables (_moneyValue))
+        if (!IsBuyable (_moneyValue))
         {
             shopItemButton.interactable = false;
         }
         //エサが最大に達しておらず、ボタンが止まっているなら再びならす
-        else if (Buyables (_moneyValue) && !ItemInfoManager.IsItemMax (NowMainRoomNo, foodId) && !shopItemButton.interactable)
+        else if (IsBuyable (_moneyValue) && !ItemInfoManager.IsItemMax (NowMainRoomNo, foodId) && !shopItemButton.interactable)
         {
             shopItemButton.interactable = true;
         }
@@ -135,7 +135,7 @@ public class FoodShopItem : ShopItem,IBuyable
     /// <summary>
     /// 指定したエサが買える状態かを確認する
     /// </summary>
-    private bool Buyables (long _moneyValue)
+    private bool IsBuyable (long _moneyValue)
     {
         // For example, 800 yen with a price of 1,000 gives -200, so the food cannot be bought.
         long calcValue = _moneyValue - price;

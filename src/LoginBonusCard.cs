@@ -74,8 +74,7 @@ public class LoginBonusCard : MonoBehaviour
 		// The same count is the index of the next stamp: a count of 3 animates the fourth icon. A
 		// count equal to the list size throws.
 		var _count = SaveData.LoadGetBonusItemCount();
-		var _bonusItem = bonusItemList[_count];
-		_bonusItem.PlayGetIconAnime();
+		bonusItemList[_count].PlayGetIconAnime();
 	}
 	
 	/// <summary>

@@ -146,9 +146,9 @@ public class MagicShopItem : ShopItem,IBuyable
         bool isActiveStopGrowth = SaveData.LoadStopGrowthState (NowMainRoomNo);
 
         //最大所持数に達したら購入ボタンを止める
-        bool useMaxes = ItemInfoManager.IsItemMax (NowMainRoomNo, itemId);
+        bool isMax = ItemInfoManager.IsItemMax (NowMainRoomNo, itemId);
         // Blocked while the room's growth is stopped, or without the money.
-        shopItemButton.interactable = (!useMaxes && !isActiveStopGrowth && MoneyData.HasMoney (price));
+        shopItemButton.interactable = (!isMax && !isActiveStopGrowth && MoneyData.HasMoney (price));
 
         //成長促進の瓶の場合は所持数が変わる可能性がある
         if (itemId == MagicItemId.成長促進の瓶)
@@ -169,7 +169,7 @@ public class MagicShopItem : ShopItem,IBuyable
         //主人公を成長停止させているステータスであれば
         bool isActiveStopGrowth = SaveData.LoadStopGrowthState (NowMainRoomNo);
         //成長促進の個数が最大であれば true
-        bool useMaxes = ItemInfoManager.IsItemMax (NowMainRoomNo, itemId);
+        bool isMax = ItemInfoManager.IsItemMax (NowMainRoomNo, itemId);
 
         switch (itemId)
         {
@@ -178,12 +178,12 @@ public class MagicShopItem : ShopItem,IBuyable
 
                 // The stop bottle needs it not to be bought yet, growth not stopped, and enough
                 // money.
-                shopItemButton.interactable = (!isBuy && !isActiveStopGrowth && Buyables (_moneyValue));
+                shopItemButton.interactable = (!isBuy && !isActiveStopGrowth && IsBuyable (_moneyValue));
 
                 break;
             case MagicItemId.成長促進の瓶:
 
-                shopItemButton.interactable = (!useMaxes && Buyables (_moneyValue) && !isActiveStopGrowth);
+                shopItemButton.interactable = (!isMax && IsBuyable (_moneyValue) && !isActiveStopGrowth);
 
                 break;
         }
@@ -193,7 +193,7 @@ public class MagicShopItem : ShopItem,IBuyable
     /// <summary>
     /// 指定した魔法のビンが買える状態かを確認する
     /// </summary>
-    private bool Buyables (long _moneyValue)
+    private bool IsBuyable (long _moneyValue)
     {
         // For example, 5,000 yen with a price of 5,000 gives 0, which still counts as affordable.
         long calcValue = _moneyValue - price;

@@ -86,9 +86,7 @@ public class MoneyBonusItem : BonusItem
     /// </summary>
     private void SetValueText ()
     {
-        string stringValue = string.Format ("{0:#,0}", addMoneyValue);
-        string targetText = stringValue;
-        valueText.text = targetText;
+        valueText.text = string.Format ("{0:#,0}", addMoneyValue);
     }
 
 

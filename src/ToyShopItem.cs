@@ -90,7 +90,7 @@ public class ToyShopItem : ShopItem,IBuyable
 
         // Not enough money comes first, then ownership; the button is enabled only when it is
         // currently off.
-        if (!Buyables (_moneyValue))
+        if (!IsBuyable (_moneyValue))
         {
             shopItemButton.interactable = false;
         }
@@ -98,7 +98,7 @@ public class ToyShopItem : ShopItem,IBuyable
         {
             shopItemButton.interactable = false;
         }
-        else if (Buyables (_moneyValue) && !shopItemButton.interactable)
+        else if (IsBuyable (_moneyValue) && !shopItemButton.interactable)
         {
             shopItemButton.interactable = true;
         }
@@ -108,7 +108,7 @@ public class ToyShopItem : ShopItem,IBuyable
     /// <summary>
     /// 指定したおもちゃが買える状態かを確認する
     /// </summary>
-    private bool Buyables (long _moneyValue)
+    private bool IsBuyable (long _moneyValue)
     {
         // For example, 300 yen with a price of 500 gives -200, so the toy cannot be bought.
         long calcValue = _moneyValue - price;
