@@ -63,8 +63,8 @@ public class MoneyBonusItem : BonusItem
     private void ShowMessage ()
     {
         // A thousands separator gives, for example, 50000 as "50,000".
-        string itemName = string.Format ("{0:#,0}", addMoneyValue);
-        string treatMessage = PublicMethod.StringBuild(new object[] { "お金を", itemName, "円入手しました。" });
+        string moneyText = string.Format ("{0:#,0}", addMoneyValue);
+        string treatMessage = PublicMethod.StringBuild(new object[] { "お金を", moneyText, "円入手しました。" });
 
         InfomationWindow.ShowWindow(WindowMode.comfirmation);
         InfomationWindow.SetText(treatMessage);

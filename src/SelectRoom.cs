@@ -132,11 +132,11 @@ public class SelectRoom : MonoBehaviour
     public void InstanceSimpleCharacter(CharacterID _id)
     {
         Debug.Log("id check  ==================================== " + _id);
-        var instanceSimpleCharacter = GameData.GetSimpleCharacterPrefab(_id);
+        var simpleCharacterPrefab = GameData.GetSimpleCharacterPrefab(_id);
 
-        Debug.Log("null check ======================== " + instanceSimpleCharacter.name);
+        Debug.Log("null check ======================== " + simpleCharacterPrefab.name);
 
-        var character = Instantiate(instanceSimpleCharacter);
+        var character = Instantiate(simpleCharacterPrefab);
         var rTransform = character.GetComponent<RectTransform>();
 
         //生成した時点で切り替え対象部屋の番号を伝える
