@@ -143,7 +143,7 @@ public static partial class UIScene
 		FoodSelectUI food = Panel<FoodSelectUI>(bas, out Transform foods, true);
 		foreach (FoodID id in System.Enum.GetValues(typeof(FoodID)))
 		{
-			FoodIcon icon = Icon<FoodIcon>("FoodIcon_" + (int)id, foods, id.EnumToStrin());
+			FoodIcon icon = Icon<FoodIcon>("FoodIcon_" + (int)id, foods, id.EnumToString());
 			B.Set(icon, "foodId", id);
 			B.Set(icon, "possessionText", B.Label("Count", icon.transform, "0"));
 		}
@@ -211,7 +211,7 @@ public static partial class UIScene
 		int[] foodPrices = { 100, 200, 300, 500, 800, 1000 };
 		foreach (FoodID id in System.Enum.GetValues(typeof(FoodID)))
 		{
-			FoodShopItem item = ShopGoods<FoodShopItem>("FoodShopItem_" + (int)id, foods, id.EnumToStrin(), foodPrices[(int)id]);
+			FoodShopItem item = ShopGoods<FoodShopItem>("FoodShopItem_" + (int)id, foods, id.EnumToString(), foodPrices[(int)id]);
 			B.Set(item, "foodId", id);
 			B.Set(item, "possessionText", B.Label("Count", item.transform, "0"));
 		}

@@ -160,7 +160,7 @@ public class ByeCharacterOnRoomUI : GameUI
         // アイテムの種類によって处理を切り替える。
         if(foodItem != null)
         {
-            name = foodItem.FoodId.EnumToStrin();
+            name = foodItem.FoodId.EnumToString();
         }
         else if(toyItem != null)
         {

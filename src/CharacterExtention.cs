@@ -27,7 +27,7 @@ public static class CharacterExtention
     return data[(int)_growth];
   }
 
-  public static string EnumToStrin(this FoodID _id)
+  public static string EnumToString(this FoodID _id)
   {
     List<string>  data  = new List<string>()
                         { "キャットフード","缶詰","焼き魚","鯛のカルパッチョ","うなぎの蒲焼","お寿司" };

@@ -65,7 +65,7 @@ public class FoodBonusItem : BonusItem
     /// </summary>
     private void ShowMessage ()
     {
-        string itemName = CharacterExtention.EnumToStrin (foodId);
+        string itemName = CharacterExtention.EnumToString (foodId);
         // For example, a count of 3 displays as "3個".
         string num = itemCcount + "個";
         string shopMessage =

@@ -1,5 +1,5 @@
 /// <summary>
-/// 食べ物のID。CharacterExtention.EnumToStrin の名前リストと同じ順番
+/// 食べ物のID。CharacterExtention.EnumToString の名前リストと同じ順番
 /// </summary>
 public enum FoodID
 {

@@ -68,7 +68,7 @@ public class FoodShopItem : ShopItem,IBuyable
     public override void OnPushItem ()
     {
         //カウントを始める前に受け取る数を押したアイテムを描画するのに必要なパスにするために、購入アイテムの名前を用意する
-        string pushedItemName = CharacterExtention.EnumToStrin (foodId);
+        string pushedItemName = CharacterExtention.EnumToString (foodId);
         //購入アイテムを設定
         RoomShopUI.ShopConfirmationWindow.CountingPreparation (this);
         //カウントを始める前に表示するアイテム名を設定
