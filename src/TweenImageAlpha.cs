@@ -179,7 +179,7 @@ public class TweenImageAlpha : TweenBase
         }
     }
 
-    public void SetOnStartRevers(params UnityAction[] _action)
+    public void SetOnStartReverse(params UnityAction[] _action)
     {
         for(int i = 0; i < _action.Length; i++)
         {

@@ -108,7 +108,7 @@ public class UIFade : MonoBehaviour
     /// </summary>
     public void SetOnStartReverse(params UnityEngine.Events.UnityAction[] _actions)
     {
-        tweenAlpha.SetOnStartRevers(_actions);
+        tweenAlpha.SetOnStartReverse(_actions);
     }
     /// <summary>
     /// 트윈 Action 세팅 - BACKFADEEND. 
@@ -189,8 +189,7 @@ public class UIFade : MonoBehaviour
     /// </summary>
     public void FadeOut(UnityEngine.Events.UnityAction _startAction = null, UnityEngine.Events.UnityAction _finishAction = null)
     {
-        // The start hook uses the tween's own spelling, SetOnStartRevers.
-        if (null != _startAction) tweenAlpha.SetOnStartRevers(_startAction);
+        if (null != _startAction) tweenAlpha.SetOnStartReverse(_startAction);
         if (null != _finishAction) tweenAlpha.SetOnFinishReverse(_finishAction);
         tweenAlpha.endTweenActionType = TweenImageAlpha.EndTweenActionType.Disable;
         tweenAlpha.PlayReverse();
