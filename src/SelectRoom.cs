@@ -24,7 +24,7 @@ public class SelectRoom : MonoBehaviour
 
     private CharacterForRoomSelect characterForRoomSelect;
 
-    private IExpressiveable expresstion;
+    private IExpressiveable expression;
 
     private void Awake()
     {
