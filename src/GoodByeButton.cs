@@ -9,7 +9,7 @@ public class GoodByeButton : GameUIButton, INotify<int>
     #region Methods(PublicまたはProtectedまたはPrivate)
     private string byeCharacterName;
 
-    #region Methods(Uinty)
+    #region Methods(Unity)
     /// <summary>
     /// The interactable state is re-evaluated at start, on room change and on place change, so it
     /// follows the registered room count.
